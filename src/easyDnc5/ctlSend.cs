@@ -1,0 +1,1766 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Text;
+using System.Windows.Forms;
+using easyDnc5.My;
+
+namespace easyDnc5
+{
+    public class ctlSend : UserControl
+    {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.cmdAbort = new Button();
+            this.chkPauseCont = new CheckBox();
+            this.cmbOpts = new ComboBox();
+            this.cmdZero = new Button();
+            this.txtPct = new TextBox();
+            this.prgProgress = new ProgressBar();
+            this.txtCnc = new RichTextBox();
+            this.Con_Txt_Fl = new ContextMenuStrip(this.components);
+            this.CopyToolStripMenuItem = new ToolStripMenuItem();
+            this.CopyToolStripMenuItem1 = new ToolStripMenuItem();
+            this.PasteToolStripMenuItem = new ToolStripMenuItem();
+            this.ToolStripSeparator5 = new ToolStripSeparator();
+            this.DeleteToolStripMenuItem = new ToolStripMenuItem();
+            this.ToolStripSeparator6 = new ToolStripSeparator();
+            this.SelectAllToolStripMenuItem = new ToolStripMenuItem();
+            this.pnlMsg = new Panel();
+            this.lblMsgTitle = new Label();
+            this.pnlMsgWork = new Panel();
+            this.cmdNo = new Button();
+            this.txtMessage = new Label();
+            this.cmdOk = new Button();
+            this.TheTimer = new Timer(this.components);
+            this.BackgroundWorker1 = new BackgroundWorker();
+            this.pnlCnt = new Panel();
+            this.cmbFPath = new ComboBox();
+            this.prop10sec = new Timer(this.components);
+            this.pnl10sec = new Panel();
+            this.Label8 = new Label();
+            this.PictureBox1 = new PictureBox();
+            this.lblCounter = new Label();
+            this.Timer2 = new Timer(this.components);
+            this.prop10ReceiveTimer = new Timer(this.components);
+            this.pnlXon = new Panel();
+            this.PictureBox7 = new PictureBox();
+            this.CmdStart = new Button();
+            this.Label2 = new Label();
+            this.cmdXonX = new Button();
+            this.pnlLeft = new Panel();
+            this.lblOpen = new Label();
+            this.PictureBox5 = new PictureBox();
+            this.txtParams = new Label();
+            this.cmdOpenx = new Button();
+            this.cmdSave = new Button();
+            this.cmdClear = new Button();
+            this.cmdLoad = new Button();
+            this.cmdDown = new Button();
+            this.DelayTimer = new Timer(this.components);
+            this.Con_Txt_Fl.SuspendLayout();
+            this.pnlMsg.SuspendLayout();
+            this.pnlMsgWork.SuspendLayout();
+            this.pnlCnt.SuspendLayout();
+            this.pnl10sec.SuspendLayout();
+            ((ISupportInitialize)this.PictureBox1).BeginInit();
+            this.pnlXon.SuspendLayout();
+            ((ISupportInitialize)this.PictureBox7).BeginInit();
+            this.pnlLeft.SuspendLayout();
+            ((ISupportInitialize)this.PictureBox5).BeginInit();
+            base.SuspendLayout();
+            this.cmdAbort.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.cmdAbort.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdAbort.Location = new Point(3, 303);
+            this.cmdAbort.Name = "cmdAbort";
+            this.cmdAbort.Size = new Size(109, 31);
+            this.cmdAbort.TabIndex = 19;
+            this.cmdAbort.Text = "S&top";
+            this.cmdAbort.UseVisualStyleBackColor = true;
+            this.cmdAbort.Click += new EventHandler(this.cmdAbort_Click);
+            this.chkPauseCont.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.chkPauseCont.Appearance = Appearance.Button;
+            this.chkPauseCont.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.chkPauseCont.Location = new Point(3, 285);
+            this.chkPauseCont.Name = "chkPauseCont";
+            this.chkPauseCont.Size = new Size(54, 31);
+            this.chkPauseCont.TabIndex = 22;
+            this.chkPauseCont.Text = "Pause";
+            this.chkPauseCont.TextAlign = ContentAlignment.MiddleCenter;
+            this.chkPauseCont.UseVisualStyleBackColor = true;
+            this.chkPauseCont.Visible = false;
+            this.chkPauseCont.CheckedChanged += new EventHandler(this.chkPauseCont_CheckedChanged);
+            this.cmbOpts.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cmbOpts.FormattingEnabled = true;
+            this.cmbOpts.Items.AddRange(new object[]
+            {
+                "Normal",
+                "Lines with arrows",
+                "No return char"
+            });
+            this.cmbOpts.Location = new Point(114, 1);
+            this.cmbOpts.Name = "cmbOpts";
+            this.cmbOpts.Size = new Size(149, 21);
+            this.cmbOpts.TabIndex = 23;
+            this.cmdZero.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.cmdZero.BackColor = Color.Red;
+            this.cmdZero.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdZero.ForeColor = Color.White;
+            this.cmdZero.Location = new Point(57, 285);
+            this.cmdZero.Name = "cmdZero";
+            this.cmdZero.Size = new Size(55, 31);
+            this.cmdZero.TabIndex = 20;
+            this.cmdZero.Text = "Stop";
+            this.cmdZero.UseVisualStyleBackColor = false;
+            this.cmdZero.Visible = false;
+            this.cmdZero.Click += new EventHandler(this.cmdZero_Click);
+            this.txtPct.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+            this.txtPct.Location = new Point(445, 3);
+            this.txtPct.Name = "txtPct";
+            this.txtPct.Size = new Size(36, 20);
+            this.txtPct.TabIndex = 18;
+            this.txtPct.Text = "100%";
+            this.prgProgress.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+            this.prgProgress.Location = new Point(1, 3);
+            this.prgProgress.Maximum = 105;
+            this.prgProgress.Name = "prgProgress";
+            this.prgProgress.Size = new Size(443, 20);
+            this.prgProgress.TabIndex = 17;
+            this.txtCnc.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            this.txtCnc.BackColor = Color.White;
+            this.txtCnc.BorderStyle = BorderStyle.FixedSingle;
+            this.txtCnc.ContextMenuStrip = this.Con_Txt_Fl;
+            this.txtCnc.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.txtCnc.HideSelection = false;
+            this.txtCnc.Location = new Point(114, 24);
+            this.txtCnc.Name = "txtCnc";
+            this.txtCnc.Size = new Size(484, 281);
+            this.txtCnc.TabIndex = 21;
+            this.txtCnc.Text = "";
+            this.txtCnc.WordWrap = false;
+            this.Con_Txt_Fl.Items.AddRange(new ToolStripItem[]
+            {
+                this.CopyToolStripMenuItem,
+                this.CopyToolStripMenuItem1,
+                this.PasteToolStripMenuItem,
+                this.ToolStripSeparator5,
+                this.DeleteToolStripMenuItem,
+                this.ToolStripSeparator6,
+                this.SelectAllToolStripMenuItem
+            });
+            this.Con_Txt_Fl.Name = "Con_Txt_Fl";
+            this.Con_Txt_Fl.Size = new Size(123, 126);
+            this.CopyToolStripMenuItem.Name = "CopyToolStripMenuItem";
+            this.CopyToolStripMenuItem.Size = new Size(122, 22);
+            this.CopyToolStripMenuItem.Text = "Cut";
+            this.CopyToolStripMenuItem.Click += new EventHandler(this.Cut_Click);
+            this.CopyToolStripMenuItem1.Name = "CopyToolStripMenuItem1";
+            this.CopyToolStripMenuItem1.Size = new Size(122, 22);
+            this.CopyToolStripMenuItem1.Text = "Copy";
+            this.CopyToolStripMenuItem1.Click += new EventHandler(this.Copy_Click);
+            this.PasteToolStripMenuItem.Name = "PasteToolStripMenuItem";
+            this.PasteToolStripMenuItem.Size = new Size(122, 22);
+            this.PasteToolStripMenuItem.Text = "Paste";
+            this.PasteToolStripMenuItem.Click += new EventHandler(this.Paste_Click);
+            this.ToolStripSeparator5.Name = "ToolStripSeparator5";
+            this.ToolStripSeparator5.Size = new Size(119, 6);
+            this.DeleteToolStripMenuItem.Name = "DeleteToolStripMenuItem";
+            this.DeleteToolStripMenuItem.Size = new Size(122, 22);
+            this.DeleteToolStripMenuItem.Text = "Delete";
+            this.DeleteToolStripMenuItem.Click += new EventHandler(this.Delete_Click);
+            this.ToolStripSeparator6.Name = "ToolStripSeparator6";
+            this.ToolStripSeparator6.Size = new Size(119, 6);
+            this.SelectAllToolStripMenuItem.Name = "SelectAllToolStripMenuItem";
+            this.SelectAllToolStripMenuItem.Size = new Size(122, 22);
+            this.SelectAllToolStripMenuItem.Text = "Select All";
+            this.SelectAllToolStripMenuItem.Click += new EventHandler(this.SelectAll_Click);
+            this.pnlMsg.BackColor = Color.FromArgb(192, 0, 0);
+            this.pnlMsg.Controls.Add(this.lblMsgTitle);
+            this.pnlMsg.Controls.Add(this.pnlMsgWork);
+            this.pnlMsg.ForeColor = Color.Black;
+            this.pnlMsg.Location = new Point(144, 51);
+            this.pnlMsg.Name = "pnlMsg";
+            this.pnlMsg.Size = new Size(282, 200);
+            this.pnlMsg.TabIndex = 42;
+            this.pnlMsg.Visible = false;
+            this.lblMsgTitle.AutoSize = true;
+            this.lblMsgTitle.ForeColor = Color.White;
+            this.lblMsgTitle.Location = new Point(3, 2);
+            this.lblMsgTitle.Name = "lblMsgTitle";
+            this.lblMsgTitle.Size = new Size(35, 13);
+            this.lblMsgTitle.TabIndex = 1;
+            this.lblMsgTitle.Text = "label2";
+            this.pnlMsgWork.BackColor = SystemColors.Control;
+            this.pnlMsgWork.Controls.Add(this.cmdNo);
+            this.pnlMsgWork.Controls.Add(this.txtMessage);
+            this.pnlMsgWork.Controls.Add(this.cmdOk);
+            this.pnlMsgWork.Location = new Point(3, 18);
+            this.pnlMsgWork.Name = "pnlMsgWork";
+            this.pnlMsgWork.Size = new Size(276, 178);
+            this.pnlMsgWork.TabIndex = 0;
+            this.cmdNo.Location = new Point(139, 135);
+            this.cmdNo.Name = "cmdNo";
+            this.cmdNo.Size = new Size(67, 34);
+            this.cmdNo.TabIndex = 2;
+            this.cmdNo.Text = "Ok";
+            this.cmdNo.UseVisualStyleBackColor = true;
+            this.cmdNo.Click += new EventHandler(this.cmdNo_Click);
+            this.txtMessage.Location = new Point(10, 10);
+            this.txtMessage.Name = "txtMessage";
+            this.txtMessage.Size = new Size(255, 118);
+            this.txtMessage.TabIndex = 1;
+            this.txtMessage.Text = "label2";
+            this.cmdOk.Location = new Point(212, 135);
+            this.cmdOk.Name = "cmdOk";
+            this.cmdOk.Size = new Size(49, 34);
+            this.cmdOk.TabIndex = 0;
+            this.cmdOk.Text = "Ok";
+            this.cmdOk.UseVisualStyleBackColor = true;
+            this.cmdOk.Click += new EventHandler(this.cmdOk_Click);
+            this.TheTimer.Interval = 1000;
+            this.TheTimer.Tick += new EventHandler(this.TheTimer_Tick);
+            this.BackgroundWorker1.DoWork += new DoWorkEventHandler(this.BackgroundWorker1_DoWork);
+            this.BackgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BackgroundWorker1_RunWorkerCompleted);
+            this.pnlCnt.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            this.pnlCnt.Controls.Add(this.prgProgress);
+            this.pnlCnt.Controls.Add(this.txtPct);
+            this.pnlCnt.Location = new Point(114, 306);
+            this.pnlCnt.Name = "pnlCnt";
+            this.pnlCnt.Size = new Size(484, 25);
+            this.pnlCnt.TabIndex = 43;
+            this.pnlCnt.Visible = false;
+            this.cmbFPath.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+            this.cmbFPath.FormattingEnabled = true;
+            this.cmbFPath.Location = new Point(267, 1);
+            this.cmbFPath.MaxDropDownItems = 10;
+            this.cmbFPath.Name = "cmbFPath";
+            this.cmbFPath.Size = new Size(331, 21);
+            this.cmbFPath.TabIndex = 44;
+            this.cmbFPath.SelectionChangeCommitted += new EventHandler(this.cmbFPath_SelectionChangeCommitted);
+            this.cmbFPath.SizeChanged += new EventHandler(this.cmbFPath_SizeChanged);
+            this.cmbFPath.KeyPress += new KeyPressEventHandler(this.cmbFPath_KeyPress);
+            this.prop10sec.Interval = 1000;
+            this.prop10sec.Tick += new EventHandler(this.prop10sec_Tick);
+            this.pnl10sec.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.pnl10sec.BackColor = Color.White;
+            this.pnl10sec.Controls.Add(this.Label8);
+            this.pnl10sec.Controls.Add(this.PictureBox1);
+            this.pnl10sec.Controls.Add(this.lblCounter);
+            this.pnl10sec.Location = new Point(69, 273);
+            this.pnl10sec.Name = "pnl10sec";
+            this.pnl10sec.Size = new Size(113, 61);
+            this.pnl10sec.TabIndex = 47;
+            this.pnl10sec.Visible = false;
+            this.Label8.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.Label8.Location = new Point(1, 0);
+            this.Label8.Name = "label8";
+            this.Label8.Size = new Size(111, 29);
+            this.Label8.TabIndex = 31;
+            this.Label8.Text = "Starting in:";
+            this.Label8.TextAlign = ContentAlignment.MiddleCenter;
+            this.PictureBox1.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.PictureBox1.Image = DncXp.yp();
+            this.PictureBox1.Location = new Point(17, 29);
+            this.PictureBox1.Name = "PictureBox1";
+            this.PictureBox1.Size = new Size(42, 29);
+            this.PictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
+            this.PictureBox1.TabIndex = 29;
+            this.PictureBox1.TabStop = false;
+            this.lblCounter.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.lblCounter.BackColor = Color.White;
+            this.lblCounter.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblCounter.Location = new Point(59, 29);
+            this.lblCounter.Name = "lblCounter";
+            this.lblCounter.Size = new Size(38, 29);
+            this.lblCounter.TabIndex = 30;
+            this.lblCounter.Text = "10";
+            this.lblCounter.TextAlign = ContentAlignment.MiddleCenter;
+            this.Timer2.Interval = 99999999;
+            this.Timer2.Tick += new EventHandler(this.Timer2_Tick);
+            this.prop10ReceiveTimer.Interval = 3000;
+            this.prop10ReceiveTimer.Tick += new EventHandler(this.prop10ReceiveTimer_Tick);
+            this.pnlXon.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.pnlXon.BackColor = Color.White;
+            this.pnlXon.BorderStyle = BorderStyle.FixedSingle;
+            this.pnlXon.Controls.Add(this.PictureBox7);
+            this.pnlXon.Controls.Add(this.CmdStart);
+            this.pnlXon.Controls.Add(this.Label2);
+            this.pnlXon.Controls.Add(this.cmdXonX);
+            this.pnlXon.Location = new Point(131, 72);
+            this.pnlXon.Name = "pnlXon";
+            this.pnlXon.Size = new Size(392, 153);
+            this.pnlXon.TabIndex = 48;
+            this.pnlXon.Visible = false;
+            this.PictureBox7.Image = DncXp.ja();
+            this.PictureBox7.Location = new Point(18, 20);
+            this.PictureBox7.Name = "PictureBox7";
+            this.PictureBox7.Size = new Size(56, 52);
+            this.PictureBox7.TabIndex = 3;
+            this.PictureBox7.TabStop = false;
+            this.CmdStart.FlatStyle = FlatStyle.Flat;
+            this.CmdStart.Location = new Point(286, 109);
+            this.CmdStart.Name = "CmdStart";
+            this.CmdStart.Size = new Size(96, 33);
+            this.CmdStart.TabIndex = 2;
+            this.CmdStart.Text = "Start Transfer";
+            this.CmdStart.UseVisualStyleBackColor = true;
+            this.CmdStart.Click += new EventHandler(this.CmdStart_Click);
+            this.Label2.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.Label2.Location = new Point(89, 20);
+            this.Label2.Name = "label2";
+            this.Label2.Size = new Size(295, 131);
+            this.Label2.TabIndex = 1;
+            this.Label2.Text = "Desktop DNC uses hardware handshaking for all CNC transfers. This puts incoming D" +
+                "ata from CNC into a holding buffer before sending to the computer. Therefore, Mo" +
+                "st \"get\" transfers will lose the last few Data blocks received from the CNC afte" +
+                "r the CNC has finished sending Data.";
+            this.cmdXonX.FlatStyle = FlatStyle.Flat;
+            this.cmdXonX.Location = new Point(352, -2);
+            this.cmdXonX.Name = "cmdXonX";
+            this.cmdXonX.Size = new Size(32, 19);
+            this.cmdXonX.TabIndex = 0;
+            this.cmdXonX.Text = "x";
+            this.cmdXonX.UseVisualStyleBackColor = true;
+            this.cmdXonX.Click += new EventHandler(this.cmdXonX_Click);
+            this.pnlLeft.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left);
+            this.pnlLeft.BackColor = Color.White;
+            this.pnlLeft.BackgroundImageLayout = ImageLayout.None;
+            this.pnlLeft.Controls.Add(this.lblOpen);
+            this.pnlLeft.Controls.Add(this.PictureBox5);
+            this.pnlLeft.Controls.Add(this.txtParams);
+            this.pnlLeft.Location = new Point(1, 1);
+            this.pnlLeft.Name = "pnlLeft";
+            this.pnlLeft.Size = new Size(111, 278);
+            this.pnlLeft.TabIndex = 29;
+            this.lblOpen.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.lblOpen.ForeColor = Color.Gray;
+            this.lblOpen.Location = new Point(2, 0);
+            this.lblOpen.Name = "lblOpen";
+            this.lblOpen.Size = new Size(109, 23);
+            this.lblOpen.TabIndex = 44;
+            this.lblOpen.Text = "Sending...";
+            this.lblOpen.TextAlign = ContentAlignment.MiddleRight;
+            this.PictureBox5.Image = DncXp.jv();
+            this.PictureBox5.Location = new Point(12, 30);
+            this.PictureBox5.Name = "PictureBox5";
+            this.PictureBox5.Size = new Size(89, 43);
+            this.PictureBox5.TabIndex = 29;
+            this.PictureBox5.TabStop = false;
+            this.txtParams.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left);
+            this.txtParams.BackColor = Color.Transparent;
+            this.txtParams.ImageAlign = ContentAlignment.TopLeft;
+            this.txtParams.Location = new Point(5, 92);
+            this.txtParams.Margin = new Padding(0);
+            this.txtParams.Name = "txtParams";
+            this.txtParams.Size = new Size(101, 176);
+            this.txtParams.TabIndex = 28;
+            this.txtParams.Text = "label1";
+            this.cmdOpenx.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+            this.cmdOpenx.BackColor = Color.FromArgb(0, 192, 0);
+            this.cmdOpenx.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdOpenx.ForeColor = Color.White;
+            this.cmdOpenx.Location = new Point(598, 0);
+            this.cmdOpenx.Name = "cmdOpenx";
+            this.cmdOpenx.Size = new Size(45, 23);
+            this.cmdOpenx.TabIndex = 50;
+            this.cmdOpenx.Text = "x";
+            this.cmdOpenx.UseVisualStyleBackColor = false;
+            this.cmdOpenx.Click += new EventHandler(this.cmdOpenx_Click);
+            this.cmdSave.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+            this.cmdSave.BackColor = Color.White;
+            this.cmdSave.Image = DncXp.jp();
+            this.cmdSave.Location = new Point(598, 120);
+            this.cmdSave.Name = "cmdSave";
+            this.cmdSave.Size = new Size(45, 45);
+            this.cmdSave.TabIndex = 46;
+            this.cmdSave.UseVisualStyleBackColor = false;
+            this.cmdSave.Visible = false;
+            this.cmdSave.Click += new EventHandler(this.cmdSave_Click);
+            this.cmdClear.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+            this.cmdClear.BackColor = Color.White;
+            this.cmdClear.Image = DncXp.jb();
+            this.cmdClear.Location = new Point(598, 234);
+            this.cmdClear.Name = "cmdClear";
+            this.cmdClear.Size = new Size(45, 45);
+            this.cmdClear.TabIndex = 45;
+            this.cmdClear.UseVisualStyleBackColor = false;
+            this.cmdClear.Visible = false;
+            this.cmdClear.Click += new EventHandler(this.cmdClear_Click);
+            this.cmdLoad.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+            this.cmdLoad.BackColor = Color.White;
+            this.cmdLoad.Image = DncXp.iy();
+            this.cmdLoad.Location = new Point(598, 72);
+            this.cmdLoad.Name = "cmdLoad";
+            this.cmdLoad.Size = new Size(45, 45);
+            this.cmdLoad.TabIndex = 24;
+            this.cmdLoad.UseVisualStyleBackColor = false;
+            this.cmdLoad.Click += new EventHandler(this.cmdLoad_Click);
+            this.cmdDown.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+            this.cmdDown.BackColor = Color.White;
+            this.cmdDown.Image = DncXp.ji();
+            this.cmdDown.Location = new Point(598, 24);
+            this.cmdDown.Name = "cmdDown";
+            this.cmdDown.Size = new Size(45, 45);
+            this.cmdDown.TabIndex = 49;
+            this.cmdDown.UseVisualStyleBackColor = false;
+            this.cmdDown.Click += new EventHandler(this.cmdDown_Click);
+            this.DelayTimer.Interval = 500;
+            this.DelayTimer.Tick += new EventHandler(this.DelayTimer_Tick);
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = SystemColors.Control;
+            base.Controls.Add(this.cmdOpenx);
+            base.Controls.Add(this.pnlXon);
+            base.Controls.Add(this.pnl10sec);
+            base.Controls.Add(this.cmbFPath);
+            base.Controls.Add(this.pnlCnt);
+            base.Controls.Add(this.chkPauseCont);
+            base.Controls.Add(this.cmdZero);
+            base.Controls.Add(this.pnlMsg);
+            base.Controls.Add(this.cmdAbort);
+            base.Controls.Add(this.cmbOpts);
+            base.Controls.Add(this.txtCnc);
+            base.Controls.Add(this.pnlLeft);
+            base.Controls.Add(this.cmdSave);
+            base.Controls.Add(this.cmdClear);
+            base.Controls.Add(this.cmdLoad);
+            base.Controls.Add(this.cmdDown);
+            this.Name = "ctlSend";
+            base.Size = new Size(643, 334);
+            base.Load += new EventHandler(this.ctlSend_Load);
+            base.SizeChanged += new EventHandler(this.ctlSend_SizeChanged);
+            this.Con_Txt_Fl.ResumeLayout(false);
+            this.pnlMsg.ResumeLayout(false);
+            this.pnlMsg.PerformLayout();
+            this.pnlMsgWork.ResumeLayout(false);
+            this.pnlCnt.ResumeLayout(false);
+            this.pnlCnt.PerformLayout();
+            this.pnl10sec.ResumeLayout(false);
+            ((ISupportInitialize)this.PictureBox1).EndInit();
+            this.pnlXon.ResumeLayout(false);
+            ((ISupportInitialize)this.PictureBox7).EndInit();
+            this.pnlLeft.ResumeLayout(false);
+            ((ISupportInitialize)this.PictureBox5).EndInit();
+            base.ResumeLayout(false);
+        }
+
+        public ctlSend(SerialPort sp, n sk1, b ctl, string fName, RichTextBox rtb)
+        {
+            this.components = null;
+            this.bytesSent = 0;
+            this.halfVisibleLines = 0;
+            this.linesPerPercent = 0.0;
+            this.fileName = string.Empty;
+            this.stripLeader = false;
+            this.leaderSent = false;
+            this.skipControlChars = false;
+            this.overrideInterval = 0;
+            this.sendStty = false;
+            this.lineEnd = string.Empty;
+            this.currentLine = 0;
+            this.TxState = 0;
+            this.autoFileName = string.Empty;
+            this.countdown = 0;
+            this.lastLine = false;
+            this.InitializeComponent();
+            this.port = sp;
+            this.sock = sk1;
+            this.settings = ctl;
+            this.autoFileName = fName;
+            bool flag = rtb != null;
+            if (flag)
+            {
+                this.txtCnc.Text = rtb.Text;
+            }
+        }
+
+        private void ctlSend_Load(object sender, EventArgs e)
+        {
+            bool flag = DncSetup.nj;
+            if (flag)
+            {
+                this.cmdOpenx.Visible = false;
+            }
+            this.cmbOpts.SelectedIndex = 0;
+            this.pnlLeft.Height = base.Height;
+            this.cmdZero.Top = this.cmdAbort.Top;
+            this.chkPauseCont.Top = this.cmdAbort.Top;
+            this.txtParams.Text = this.settings.ya() + "\r\n";
+            Label label = this.txtParams;
+            label.Text = label.Text + "Baud: " + this.settings.yc() + "\r\n";
+            bool flag2 = this.settings.ck() == 0;
+            if (flag2)
+            {
+                Label label2 = this.txtParams;
+                label2.Text = string.Concat(new object[]
+                {
+                    label2.Text,
+                    "Stop Bits: ",
+                    this.settings.au,
+                    "\r\n"
+                });
+                Label label3 = this.txtParams;
+                label3.Text = string.Concat(new object[]
+                {
+                    label3.Text,
+                    "Handshake: ",
+                    this.settings.av,
+                    "\r\n"
+                });
+            }
+            else
+            {
+                Label label4 = this.txtParams;
+                label4.Text = string.Concat(new object[]
+                {
+                    label4.Text,
+                    "Data Bits: ",
+                    this.settings.ck(),
+                    "\r\n"
+                });
+                Label label5 = this.txtParams;
+                label5.Text = string.Concat(new object[]
+                {
+                    label5.Text,
+                    this.settings.yg(),
+                    ",",
+                    this.settings.cq().Substring(0, 1),
+                    ",",
+                    this.settings.yh(),
+                    ",",
+                    this.settings.yi(),
+                    "\r\n"
+                });
+                this.txtParams.Text += DncSetup.nx[this.settings.ye()];
+            }
+            this.TheTimer.Interval = this.settings.yf() + 1;
+            this.lineEnd = this.settings.cr();
+            bool flag3 = this.lineEnd.IndexOf("\\r") >= 0 || this.lineEnd.IndexOf("\\n") >= 0;
+            if (flag3)
+            {
+                this.lineEnd = this.lineEnd.Replace("\\r", "\r");
+                this.lineEnd = this.lineEnd.Replace("\\n", "\n");
+            }
+            else
+            {
+                this.lineEnd = string.Empty;
+            }
+            bool flag4 = this.autoFileName != string.Empty;
+            if (flag4)
+            {
+                this.autoFileName = this.autoFileName.Replace('/', '\\');
+                string text = this.settings.cl().Trim();
+                bool flag5 = this.autoFileName.IndexOf(':') > -1 || this.autoFileName.StartsWith("\\\\");
+                if (flag5)
+                {
+                    text = string.Empty;
+                }
+                else
+                {
+                    bool flag6 = this.autoFileName.Substring(0, 1) == "\\";
+                    if (flag6)
+                    {
+                        this.autoFileName = this.autoFileName.Substring(1);
+                    }
+                }
+                bool flag7 = text.Length > 0;
+                if (flag7)
+                {
+                    text += "\\";
+                }
+                string path = text + this.autoFileName;
+                string text2 = string.Empty;
+                bool flag8 = this.autoFileName.IndexOf('.') < 0;
+                if (flag8)
+                {
+                    text2 = this.settings.bw.Trim().Replace(".", string.Empty);
+                    bool flag9 = text2 != string.Empty;
+                    if (flag9)
+                    {
+                        text2 = "." + text2;
+                    }
+                    path += text2;
+                }
+                else
+                {
+                    text2 = string.Empty;
+                }
+                this.txtCnc.Width += 45;
+                this.pnlCnt.Width += 45;
+                this.cmdAbort.Visible = false;
+                this.cmbOpts.Enabled = false;
+                this.cmbFPath.Text = string.Concat(new string[]
+                {
+                    "[",
+                    this.autoFileName,
+                    "] ",
+                    path
+                });
+                this.cmbFPath.Enabled = false;
+                try
+                {
+                    this.LoadFile(path);
+                }
+                catch
+                {
+                    this.ShowMessage("No file: " + this.autoFileName + text2, "File does not exist", 0);
+                    try
+                    {
+                        ((frmMain)this.ParentForm).hz("*** " + path);
+                    }
+                    catch
+                    {
+                    }
+                    try
+                    {
+                        this.LoadFile(this.settings.cl() + "\\" + this.settings.bx);
+                    }
+                    catch
+                    {
+                        this.txtCnc.Text = string.Empty;
+                    }
+                    this.Label8.Text = "Resend the last file";
+                }
+                this.countdown = this.settings.bu - this.settings.bt;
+                this.prop10sec.Enabled = true;
+                this.pnl10sec.Left = 0;
+                this.Label8.Text = "Starting in:";
+                this.pnl10sec.Visible = true;
+            }
+            else
+            {
+                this.DelayTimer.Enabled = true;
+            }
+            int num2 = DncSetup.ob(this.settings.cb.Substring(0, 1));
+            bool flag11 = num2 > 0;
+            if (flag11)
+            {
+                this.Timer2.Interval = num2 * 1000;
+            }
+        }
+
+        public void resizeEnd_Event(object sender, EventArgs e)
+        {
+            int i = 0;
+            if (base.Width < 375)
+            {
+                if (this.pnlLeft.Left > -1)
+                {
+                    if (sender == null)
+                    {
+                        this.pnlLeft.Left -= this.pnlLeft.Width;
+                    }
+                    else
+                    {
+                        for (i = 0; i < this.pnlLeft.Width; i++)
+                        {
+                            this.pnlLeft.Left -= 1;
+                        }
+                    }
+                    this.txtCnc.Left = 1;
+                    this.txtCnc.Width += 114;
+                    this.cmbOpts.Left = 1;
+                    this.cmbFPath.Left = this.cmbOpts.Right + 2;
+                    this.cmbFPath.Width = base.Width - this.cmbFPath.Left - 2;
+                }
+            }
+            else
+            {
+                if (this.pnlLeft.Left < -1)
+                {
+                    if (sender == null)
+                    {
+                        this.pnlLeft.Left += this.pnlLeft.Width;
+                    }
+                    else
+                    {
+                        for (i = 0; i < this.pnlLeft.Width; i++)
+                        {
+                            this.pnlLeft.Left += 1;
+                        }
+                    }
+                    this.txtCnc.Width -= 114;
+                    this.txtCnc.Left = 114;
+                    this.cmbOpts.Left = 114;
+                    this.cmbFPath.Left = this.cmbOpts.Right + 2;
+                    this.cmbFPath.Width = base.Width - this.cmbFPath.Left - 2;
+                }
+            }
+        }
+
+        private void cmdLoad_Click(object sender, EventArgs e)
+        {
+            if (this.cmdZero.Visible)
+            {
+                return;
+            }
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            if (Directory.Exists(this.settings.cl()))
+            {
+                openFileDialog.InitialDirectory = this.settings.cl();
+            }
+            else
+            {
+                openFileDialog.InitialDirectory = Path.GetDirectoryName(Application.ExecutablePath);
+            }
+            if (this.settings.bw != string.Empty)
+            {
+                openFileDialog.Filter = this.settings.bw + " files (*." + this.settings.bw + ")|*." + this.settings.bw + "|All files (*.*)|*.*";
+            }
+            openFileDialog.FilterIndex = 2;
+            openFileDialog.RestoreDirectory = true;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                this.LoadFile(openFileDialog.FileName);
+                this.fileName = Path.GetFileName(openFileDialog.FileName);
+                string str = "Loaded \"" + this.fileName + "\"  [" + openFileDialog.FileName;
+                this.cmbFPath.Items.Insert(0, str);
+                if (this.cmbFPath.Items.Count > 10)
+                {
+                    this.cmbFPath.Items.RemoveAt(10);
+                }
+                this.cmbFPath.SelectedIndex = 0;
+                this.SetEditing(true);
+            }
+        }
+
+        private void LoadFile(string s)
+        {
+            StreamReader streamReader = null;
+            try
+            {
+                DncSetup.za(true);
+                streamReader = new StreamReader(s, Encoding.GetEncoding(1252));
+                char[] array = new char[1000];
+                int count = streamReader.Read(array, 0, array.Length);
+                string text = new string(array, 0, count);
+                bool flag = text.IndexOf("%") > -1;
+                if (flag)
+                {
+                    bool flag2 = !streamReader.EndOfStream;
+                    if (flag2)
+                    {
+                        text += streamReader.ReadToEnd();
+                    }
+                    this.txtCnc.Text = text.Replace("%", "\r");
+                }
+                else
+                {
+                    this.txtCnc.Text = text;
+                    bool flag3 = !streamReader.EndOfStream;
+                    if (flag3)
+                    {
+                        this.txtCnc.AppendText(streamReader.ReadToEnd());
+                    }
+                }
+                this.txtCnc.Select(0, 0);
+            }
+            catch
+            {
+            }
+            streamReader.Close();
+            DncSetup.za(false);
+        }
+
+        private void cmdSave_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.InitialDirectory = this.settings.cm();
+            saveFileDialog.RestoreDirectory = true;
+            bool flag = saveFileDialog.ShowDialog() != DialogResult.OK;
+            if (!flag)
+            {
+                this.txtCnc.SaveFile(saveFileDialog.FileName, RichTextBoxStreamType.PlainText);
+                this.fileName = Path.GetFileName(saveFileDialog.FileName);
+                string str = "Loaded \"" + this.fileName + "\"  [" + saveFileDialog.FileName;
+                this.cmbFPath.Items.Insert(0, str);
+                int i = 0;
+                for (i = 1; i < this.cmbFPath.Items.Count; i++)
+                {
+                    bool flag2 = string.Concat(this.cmbFPath.Items[i]) == str;
+                    if (flag2)
+                    {
+                        this.cmbFPath.Items.RemoveAt(i);
+                        i--;
+                    }
+                }
+                bool flag3 = this.cmbFPath.Items.Count > 10;
+                if (flag3)
+                {
+                    this.cmbFPath.Items.RemoveAt(10);
+                }
+                this.cmbFPath.SelectedIndex = 0;
+                this.SetEditing(true);
+            }
+        }
+
+        private void SendText(string s)
+        {
+            this.prop10ReceiveTimer.Enabled = true;
+            this.BackgroundWorker1.RunWorkerAsync(s);
+        }
+
+        private void cmdAbort_Click(object sender, EventArgs e)
+        {
+            bool flag = this.txtCnc.Lines.Length < 2;
+            if (flag)
+            {
+                this.ShowMessage("Enter or load a program", "DNC is not active", 1);
+            }
+            else
+            {
+                this.cmdOpenx.Visible = false;
+                this.settings.ax = true;
+                this.cmdZero.Visible = true;
+                this.chkPauseCont.Visible = true;
+                this.chkPauseCont.Checked = false;
+                this.cmbFPath.Enabled = false;
+                this.SetEditing(false);
+                this.cmdSave.Enabled = false;
+                this.Timer2.Enabled = false;
+                bool flag2 = this.settings.ye() == 3 && this.autoFileName == string.Empty;
+                if (flag2)
+                {
+                    this.pnlXon.Left = 30;
+                    this.pnlXon.Visible = true;
+                    this.port.Handshake = Handshake.None;
+                    this.prop10ReceiveTimer_Tick(null, null);
+                }
+                else
+                {
+                    this.halfVisibleLines = this.CountVisibleLines(this.txtCnc) / 2;
+                    this.StartTransfer();
+                }
+            }
+        }
+
+        private void StartTransfer()
+        {
+            this.linesPerPercent = (double)this.txtCnc.Lines.Length / 100.0;
+            this.skipControlChars = false;
+            this.prgProgress.Value = this.prgProgress.Minimum;
+            this.txtPct.Text = "0";
+            this.pnlCnt.Visible = true;
+            this.txtCnc.ScrollBars = RichTextBoxScrollBars.None;
+            this.stripLeader = false;
+            bool flag = this.settings.ck() == 0;
+            if (flag)
+            {
+                try
+                {
+                    byte[] array = new byte[0];
+                    this.sock.nf(array);
+                }
+                catch (Exception ex)
+                {
+                    this.sock.mw();
+                    this.sock.mv();
+                    try
+                    {
+                        this.sock.ne();
+                    }
+                    catch
+                    {
+                        ((frmMain)this.ParentForm).hz("*** Cannot connect to Ethernet port: " + ex.Message, true);
+                        return;
+                    }
+                }
+            }
+            int selectedIndex = this.cmbOpts.SelectedIndex;
+            switch (selectedIndex)
+            {
+                case 1:
+                    this.currentLine = this.txtCnc.GetLineFromCharIndex(this.txtCnc.SelectionStart);
+                    this.TxState = 1;
+                    this.SendNextLine();
+                    break;
+                case 2:
+                    this.currentLine = this.txtCnc.GetLineFromCharIndex(this.txtCnc.SelectionStart);
+                    this.TxState = 1;
+                    this.SendNextLine();
+                    break;
+                default:
+                    {
+                        this.currentLine = 0;
+                        string text = string.Empty;
+                        switch (this.settings.yc())
+                        {
+                            case "9600":
+                                text = "%".PadLeft(20, '\0');
+                                if (this.lineEnd != string.Empty)
+                                {
+                                    text += this.lineEnd;
+                                }
+                                else
+                                {
+                                    text += "\r\n";
+                                }
+                                if (this.settings.yj() == -1 || this.settings.yj() == 37)
+                                {
+                                    this.settings.cq(0);
+                                }
+                                if (this.settings.yk() == -1 || this.settings.yk() == 37)
+                                {
+                                    this.settings.cr(0);
+                                }
+                                break;
+                            case "19200":
+                                this.stripLeader = true;
+                                this.leaderSent = false;
+                                text = string.Empty.PadRight(20, '\0') + '\u0012' + '\0';
+                                break;
+                            case "38400":
+                                {
+                                    int i = 0;
+                                    int num = 0;
+                                    string text4 = string.Empty;
+                                    for (i = 0; i < this.txtCnc.Text.Length; i++)
+                                    {
+                                        num = (int)this.txtCnc.Text[i];
+                                        bool flag6 = (num > 47 && num < 58) || (num > 64 && num < 91);
+                                        if (flag6)
+                                        {
+                                            text4 = text4 + (char)num;
+                                        }
+                                        else
+                                        {
+                                            bool flag7 = text4.Length < 2;
+                                            if (flag7)
+                                            {
+                                                text4 = string.Empty;
+                                            }
+                                            else
+                                            {
+                                                i = this.txtCnc.Text.IndexOf(text4);
+                                                this.txtCnc.Text = '"' + this.txtCnc.Text.Substring(i);
+                                                break;
+                                            }
+                                        }
+                                    }
+                                    text = string.Concat(new object[]
+                                    {
+                                        '\u001b',
+                                        "nn9",
+                                        ' ',
+                                        text4,
+                                        '\n'
+                                    });
+                                    break;
+                                }
+                            case "57600":
+                                this.skipControlChars = true;
+                                text = "%".PadLeft(100, '\0') + string.Empty.PadRight(10, '\0') + "\n";
+                                break;
+                            case "115200":
+                                if (this.settings.ca == "+ DNR")
+                                {
+                                    text = "x1S1=1" + '\r';
+                                    this.overrideInterval = 1000;
+                                    this.sendStty = true;
+                                }
+                                break;
+                            case "230400":
+                            case "256000":
+                                break;
+                            default:
+                                if (this.settings.yj() == -1)
+                                {
+                                    text = "%";
+                                    if (this.lineEnd != string.Empty)
+                                    {
+                                        text += this.lineEnd;
+                                    }
+                                    else
+                                    {
+                                        text += "\r\n";
+                                    }
+                                }
+                                else if (this.settings.yj() > 0 && this.settings.yj() < 128)
+                                {
+                                    text = string.Concat((char)this.settings.yj());
+                                }
+                                break;
+                        }
+                        this.TxState = 1;
+                        this.SendText(text);
+                        break;
+                    }
+            }
+        }
+
+        private void UpdateProgress()
+        {
+            try
+            {
+                double num = (double)this.currentLine / this.linesPerPercent;
+                this.prgProgress.Value = (int)num + 1;
+                this.txtPct.Text = (int)num + "%";
+            }
+            catch
+            {
+            }
+        }
+
+        private void SendNextLine()
+        {
+            this.pnlXon.Visible = false;
+            bool @checked = this.chkPauseCont.Checked;
+            if (!@checked)
+            {
+                bool flag = this.sendStty;
+                if (flag)
+                {
+                    this.sendStty = false;
+                    this.SendText("\0\0\0\0stty 115200\r");
+                }
+                else
+                {
+                    string text = string.Empty;
+                    text = this.SelectLine(this.currentLine);
+                    bool flag2 = this.lastLine;
+                    if (flag2)
+                    {
+                        this.TxState = 3;
+                    }
+                    bool flag3 = text != string.Empty && this.lineEnd != string.Empty;
+                    if (flag3)
+                    {
+                        text = text.Replace("\r", string.Empty);
+                        text = text.Replace("\n", string.Empty);
+                        text += this.lineEnd;
+                    }
+                    bool flag4 = this.settings.yc() == "9600";
+                    if (flag4)
+                    {
+                        bool flag5 = text.IndexOf('%') > -1;
+                        if (flag5)
+                        {
+                            text = string.Empty;
+                        }
+                        text = text.Replace("%", string.Empty);
+                    }
+                    else
+                    {
+                        bool flag6 = this.stripLeader;
+                        if (flag6)
+                        {
+                            text = text.Replace(string.Empty + '\0', string.Empty);
+                            text = text.Replace(string.Empty + '\u0012', string.Empty);
+                            bool flag7 = !this.leaderSent;
+                            if (flag7)
+                            {
+                                text = text.Replace("%", "%".PadLeft(20, '\0'));
+                                this.leaderSent = true;
+                            }
+                            text = text.Replace(string.Empty + '\u0014', string.Empty);
+                        }
+                        else
+                        {
+                            bool flag8 = this.skipControlChars;
+                            if (flag8)
+                            {
+                                text = text.Replace("%", string.Empty);
+                                int num = -1;
+                                bool found = false;
+                                string text2 = text;
+                                for (int i = 0; i < text2.Length; i++)
+                                {
+                                    char c = text2[i];
+                                    num++;
+                                    bool flag9 = c > '\u001f';
+                                    if (flag9)
+                                    {
+                                        bool flag10 = num > 0;
+                                        if (flag10)
+                                        {
+                                            text = text.Substring(num);
+                                        }
+                                        found = true;
+                                        break;
+                                    }
+                                }
+                                if (!found)
+                                {
+                                    text = string.Empty;
+                                }
+                            }
+                        }
+                    }
+                    this.SendText(text);
+                    this.currentLine++;
+                    try
+                    {
+                        this.txtCnc.SelectionLength = 0;
+                        this.txtCnc.SelectionStart = this.txtCnc.GetFirstCharIndexFromLine(this.currentLine + this.halfVisibleLines);
+                    }
+                    catch
+                    {
+                    }
+                    bool flag11 = !this.lastLine;
+                    if (flag11)
+                    {
+                        this.SelectLine(this.currentLine);
+                    }
+                    this.UpdateProgress();
+                }
+            }
+        }
+
+        private string SelectLine(int i)
+        {
+            int firstCharIndexFromLine = this.txtCnc.GetFirstCharIndexFromLine(i);
+            this.txtCnc.SelectionStart = firstCharIndexFromLine;
+            try
+            {
+                int firstCharIndexFromLine2 = this.txtCnc.GetFirstCharIndexFromLine(i + 1);
+                this.txtCnc.SelectionLength = firstCharIndexFromLine2 - firstCharIndexFromLine;
+                this.lastLine = false;
+            }
+            catch
+            {
+                this.txtCnc.SelectionLength = 9999;
+                this.lastLine = true;
+            }
+            string selectedText = this.txtCnc.SelectedText;
+            return selectedText;
+        }
+
+        private int CountVisibleLines(RichTextBox rt)
+        {
+            int charIndexFromPosition = this.txtCnc.GetCharIndexFromPosition(new Point(1, 1));
+            int charIndexFromPosition2 = this.txtCnc.GetCharIndexFromPosition(new Point(1, this.txtCnc.Height - 1));
+            int lineFromCharIndex = this.txtCnc.GetLineFromCharIndex(charIndexFromPosition);
+            int lineFromCharIndex2 = this.txtCnc.GetLineFromCharIndex(charIndexFromPosition2);
+            int num = lineFromCharIndex2 - lineFromCharIndex + 1;
+            return num;
+        }
+
+        private void cmdOk_Click(object sender, EventArgs e)
+        {
+            this.pnlMsg.Visible = false;
+            bool flag = this.lblMsgTitle.Text == "DNC is not active";
+            if (flag)
+            {
+                this.cmdLoad_Click(null, null);
+            }
+            this.countdown = 1;
+        }
+
+        private void ShowMessage(string s, string t, int buttons)
+        {
+            switch (buttons)
+            {
+                case 1:
+                    this.cmdOk.Text = "Ok";
+                    this.cmdNo.Text = "Cancel";
+                    break;
+                case 2:
+                    this.cmdOk.Text = "Ok";
+                    this.cmdNo.Text = "No";
+                    break;
+                default:
+                    this.cmdNo.Visible = false;
+                    this.cmdOk.Text = "Ok";
+                    break;
+            }
+            this.txtMessage.Text = s;
+            this.lblMsgTitle.Text = t;
+            this.pnlMsg.Visible = true;
+        }
+
+        private void TheTimer_Tick(object sender, EventArgs e)
+        {
+            this.TheTimer.Enabled = false;
+            this.prop10ReceiveTimer.Enabled = false;
+            this.pnl10sec.Visible = false;
+            this.lblCounter.Text = string.Empty;
+            bool flag = this.TxState == 99;
+            if (!flag)
+            {
+                int txState = this.TxState;
+                switch (txState)
+                {
+                    case 1:
+                        {
+                            bool @checked = this.chkPauseCont.Checked;
+                            if (@checked)
+                            {
+                                this.TheTimer.Enabled = true;
+                            }
+                            else
+                            {
+                                bool flag2 = this.overrideInterval > 0;
+                                if (flag2)
+                                {
+                                    this.overrideInterval = 0;
+                                    this.TheTimer.Interval = this.settings.yf() + 1;
+                                }
+                                this.SendNextLine();
+                            }
+                            break;
+                        }
+                    case 3:
+                        this.TxState = 4;
+                        this.SendTrailer();
+                        this.prgProgress.Value = this.prgProgress.Maximum;
+                        this.txtPct.Text = "100%";
+                        bool flag3 = this.Timer2.Interval < 999999;
+                        if (flag3)
+                        {
+                            this.Timer2.Enabled = true;
+                        }
+                        break;
+                    case 4:
+                        this.FinishTransfer();
+                        break;
+                    case 5:
+                        this.FinishTransfer();
+                        break;
+                }
+            }
+        }
+
+        private void SendTrailer()
+        {
+            string text = string.Empty;
+            switch (this.settings.yc())
+            {
+                case "9600":
+                    text += "%";
+                    if (this.lineEnd != string.Empty)
+                    {
+                        text += this.lineEnd;
+                    }
+                    else
+                    {
+                        text += "\r\n";
+                    }
+                    text += '\0';
+                    break;
+                case "19200":
+                    text = string.Empty.PadLeft(20, '\0') + '\u0014' + string.Empty.PadRight(20, '\0');
+                    break;
+                case "38400":
+                    text = string.Empty.PadRight(4, '\n');
+                    break;
+                case "57600":
+                    text = "%" + '\n' + '\0';
+                    break;
+                case "230400":
+                    text = string.Empty + '\u001a';
+                    break;
+                case "115200":
+                    text = this.lineEnd + string.Empty.PadRight(10, '\0') + "\r\n" + this.lineEnd;
+                    break;
+                default:
+                    if (this.settings.yk() == -1)
+                    {
+                        text = "%";
+                        if (this.lineEnd != string.Empty)
+                        {
+                            text += this.lineEnd;
+                        }
+                        else
+                        {
+                            text += "\r\n";
+                        }
+                    }
+                    else if (this.settings.yk() > -1 && this.settings.yk() < 128)
+                    {
+                        text = string.Concat((char)this.settings.yk());
+                    }
+                    break;
+            }
+            this.SendText(text);
+        }
+
+        private void FinishTransfer()
+        {
+            bool flag = !DncSetup.nj;
+            if (flag)
+            {
+                this.cmdOpenx.Visible = true;
+            }
+            this.cmdZero.Visible = false;
+            this.chkPauseCont.Visible = false;
+            this.cmdLoad.Enabled = true;
+            this.cmdSave.Enabled = true;
+            this.txtCnc.ScrollBars = RichTextBoxScrollBars.Both;
+            this.prop10ReceiveTimer.Enabled = false;
+            this.cmbFPath.Enabled = true;
+            bool flag2 = this.currentLine >= this.txtCnc.Lines.Length;
+            if (flag2)
+            {
+                this.prgProgress.Value = this.prgProgress.Maximum;
+                this.txtPct.Text = "100%";
+            }
+            bool flag3 = this.autoFileName != string.Empty;
+            if (flag3)
+            {
+                try
+                {
+                    ((frmMain)this.ParentForm).hz("--- Program finished: " + this.GetSelectedPath());
+                }
+                catch
+                {
+                }
+                this.Parent.Controls.Remove(this);
+            }
+            else
+            {
+                bool flag4 = this.settings.cn() == "+ DNR" && this.TxState != 5;
+                if (flag4)
+                {
+                    this.Label8.Text = "Reload program";
+                    this.cmdAbort_Click(null, null);
+                }
+            }
+            this.settings.ax = false;
+        }
+
+        private void cmdZero_Click(object sender, EventArgs e)
+        {
+            this.TxState = 5;
+            bool busy = this.BackgroundWorker1.IsBusy;
+            if (busy)
+            {
+                bool flag = this.settings.ck() == 0;
+                if (!flag)
+                {
+                    this.port.DiscardOutBuffer();
+                }
+            }
+            else
+            {
+                this.TheTimer_Tick(null, null);
+            }
+            this.pnlCnt.Visible = false;
+            this.cmbFPath.Enabled = true;
+        }
+
+        private void chkPauseCont_CheckedChanged(object sender, EventArgs e)
+        {
+            bool @checked = this.chkPauseCont.Checked;
+            if (@checked)
+            {
+                this.chkPauseCont.Text = "&Continue";
+            }
+            else
+            {
+                this.chkPauseCont.Text = "Pause";
+            }
+            this.linesPerPercent = (double)this.txtCnc.Lines.Length / 100.0;
+        }
+
+        private void cmdNo_Click(object sender, EventArgs e)
+        {
+            this.pnlMsg.Visible = false;
+        }
+
+        private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            byte[] bytes = Encoding.GetEncoding(850).GetBytes((string)e.Argument);
+            this.bytesSent = bytes.Length;
+            bool flag = this.settings.ck() == 0;
+            if (flag)
+            {
+                this.sock.nf(bytes);
+                bool flag2 = this.settings.cp() == "+ DNR";
+                if (flag2)
+                {
+                    this.sock.nf(new byte[1]);
+                }
+            }
+            else
+            {
+                try
+                {
+                    this.port.Write(bytes, 0, bytes.Length);
+                    bool flag3 = this.settings.cp() == "+ DNR";
+                    if (flag3)
+                    {
+                        this.port.Write(new byte[1], 0, 1);
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            bool flag = this.cmbOpts.SelectedIndex == 2;
+            if (flag)
+            {
+                this.chkPauseCont.Checked = true;
+            }
+            bool flag2 = this.settings.ck() == 0;
+            if (flag2)
+            {
+                double num = (double)this.bytesSent * 10.0 / (double)this.settings.yg() * 1000.0;
+                this.TheTimer.Interval = this.settings.yf() + (int)num + 1;
+            }
+            else
+            {
+                this.TheTimer.Interval = this.settings.yf() + 1;
+            }
+            bool flag3 = this.overrideInterval > 0;
+            if (flag3)
+            {
+                this.TheTimer.Interval = this.overrideInterval;
+            }
+            bool flag4 = this.TheTimer.Interval < 5;
+            if (flag4)
+            {
+                Application.DoEvents();
+                this.TheTimer_Tick(null, null);
+            }
+            else
+            {
+                this.TheTimer.Start();
+            }
+        }
+
+        private void cmbFPath_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            try
+            {
+                this.cmbFPath.Text = string.Concat(this.cmbFPath.SelectedItem);
+                this.LoadFile(this.GetSelectedPath());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            this.txtCnc.Focus();
+            this.SetEditing(true);
+        }
+
+        private void cmbFPath_KeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+        private void cmbFPath_SizeChanged(object sender, EventArgs e)
+        {
+            this.cmbFPath.SelectionLength = 0;
+        }
+
+        private void cmdClear_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void SetEditing(bool t)
+        {
+        }
+
+        private string GetSelectedPath()
+        {
+            string text = string.Empty;
+            int num = this.cmbFPath.Text.IndexOf(']');
+            text = this.cmbFPath.Text.Substring(num + 1).Trim();
+            string result = text;
+            return result;
+        }
+
+        private void prop10sec_Tick(object sender, EventArgs e)
+        {
+            this.countdown--;
+            bool flag = this.countdown > 0;
+            if (flag)
+            {
+                this.lblCounter.Text = this.countdown + string.Empty;
+            }
+            else
+            {
+                this.pnl10sec.Visible = false;
+                this.prop10sec.Enabled = false;
+                bool flag2 = this.txtCnc.Text != string.Empty;
+                if (flag2)
+                {
+                    this.cmdAbort_Click(null, null);
+                }
+                else
+                {
+                    this.Parent.Controls.Remove(this);
+                    base.Dispose();
+                }
+            }
+        }
+
+        private void Timer2_Tick(object sender, EventArgs e)
+        {
+            this.Timer2.Enabled = false;
+            this.cmdZero_Click(null, null);
+        }
+
+        private void prop10ReceiveTimer_Tick(object sender, EventArgs e)
+        {
+            this.prop10ReceiveTimer.Enabled = false;
+            this.pnl10sec.Left = 2;
+            this.pnl10sec.Top = this.cmdZero.Top - this.pnl10sec.Height - 10;
+            this.Label8.Text = "Receiving Data...";
+            this.pnl10sec.Visible = true;
+        }
+
+        public void processRxData(string s)
+        {
+            bool flag = s.IndexOf('\u0011') > -1;
+            if (flag)
+            {
+                bool isOpen = this.port.IsOpen;
+                if (isOpen)
+                {
+                    this.port.Handshake = Handshake.XOnXOff;
+                }
+                this.StartTransfer();
+            }
+        }
+
+        private void Cut_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Clipboard.SetText(this.txtCnc.SelectedText, TextDataFormat.Text);
+                this.txtCnc.SelectedText = string.Empty;
+            }
+            catch
+            {
+            }
+        }
+
+        private void Paste_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.txtCnc.SelectedText = Clipboard.GetText(TextDataFormat.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void Copy_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Clipboard.SetText(this.txtCnc.SelectedText, TextDataFormat.Text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void Delete_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.txtCnc.SelectedText = string.Empty;
+            }
+            catch
+            {
+            }
+        }
+
+        private void SelectAll_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.txtCnc.SelectAll();
+            }
+            catch
+            {
+            }
+        }
+
+        private void cmdXonX_Click(object sender, EventArgs e)
+        {
+            this.pnlXon.Visible = false;
+        }
+
+        private void CmdStart_Click(object sender, EventArgs e)
+        {
+            this.pnlXon.Visible = false;
+            this.port.Handshake = Handshake.XOnXOff;
+            this.StartTransfer();
+        }
+
+        private void ctlSend_SizeChanged(object sender, EventArgs e)
+        {
+            this.halfVisibleLines = this.CountVisibleLines(this.txtCnc) / 2;
+        }
+
+        private void cmdDown_Click(object sender, EventArgs e)
+        {
+            bool flag = !this.settings.ax;
+            if (flag)
+            {
+                this.txtCnc.Text = string.Empty;
+            }
+        }
+
+        private void cmdOpenx_Click(object sender, EventArgs e)
+        {
+            DncSetup.nw.lk(this.settings.ci());
+        }
+
+        public void sockSendNextLine()
+        {
+            this.TheTimer_Tick(null, null);
+        }
+
+        private void DelayTimer_Tick(object sender, EventArgs e)
+        {
+            this.DelayTimer.Enabled = false;
+            bool flag = this.txtCnc.Text.Trim() == string.Empty;
+            if (flag)
+            {
+                this.cmdLoad_Click(null, null);
+            }
+        }
+
+        private Button cmdAbort;
+
+        private CheckBox chkPauseCont;
+
+        private ComboBox cmbOpts;
+
+        private Button cmdZero;
+
+        private TextBox txtPct;
+
+        private ProgressBar prgProgress;
+
+        private RichTextBox txtCnc;
+
+        private Button cmdLoad;
+
+        private Label txtParams;
+
+        private Panel pnlLeft;
+
+        private Panel pnlMsg;
+
+        private Panel pnlMsgWork;
+
+        private Label txtMessage;
+
+        private Button cmdOk;
+
+        private Timer TheTimer;
+
+        private Label lblMsgTitle;
+
+        private Button cmdNo;
+
+        private BackgroundWorker BackgroundWorker1;
+
+        private Panel pnlCnt;
+
+        private ComboBox cmbFPath;
+
+        private Button cmdClear;
+
+        private Button cmdSave;
+
+        private Timer prop10sec;
+
+        private Panel pnl10sec;
+
+        private PictureBox PictureBox1;
+
+        private Label lblCounter;
+
+        private Label Label8;
+
+        private Timer Timer2;
+
+        private Timer prop10ReceiveTimer;
+
+        private ContextMenuStrip Con_Txt_Fl;
+
+        private ToolStripMenuItem CopyToolStripMenuItem;
+
+        private ToolStripMenuItem CopyToolStripMenuItem1;
+
+        private ToolStripMenuItem PasteToolStripMenuItem;
+
+        private ToolStripSeparator ToolStripSeparator5;
+
+        private ToolStripMenuItem DeleteToolStripMenuItem;
+
+        private ToolStripSeparator ToolStripSeparator6;
+
+        private ToolStripMenuItem SelectAllToolStripMenuItem;
+
+        private Panel pnlXon;
+
+        private PictureBox PictureBox7;
+
+        private Button CmdStart;
+
+        private Label Label2;
+
+        private Button cmdXonX;
+
+        private Button cmdDown;
+
+        private PictureBox PictureBox5;
+
+        private Label lblOpen;
+
+        private Button cmdOpenx;
+
+        private Timer DelayTimer;
+
+        private n sock;
+
+        private b settings;
+
+        private SerialPort port;
+
+        private IContainer components;
+
+        private int bytesSent;
+
+        private int halfVisibleLines;
+
+        private double linesPerPercent;
+
+        private string fileName;
+
+        private bool stripLeader;
+
+        private bool leaderSent;
+
+        private bool skipControlChars;
+
+        private int overrideInterval;
+
+        private bool sendStty;
+
+        private string lineEnd;
+
+        private int currentLine;
+
+        public int TxState;
+
+        private string autoFileName;
+
+        private int countdown;
+
+        private bool lastLine;
+    }
+}
