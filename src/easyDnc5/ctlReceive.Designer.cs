@@ -174,7 +174,7 @@ namespace easyDnc5
             // 
             // picFileSave
             // 
-            this.picFileSave.Image = global::RemoDNC_4.Properties.Resources.imgFileSave;
+            this.picFileSave.Image = ImageResources.imgFileSave;
             this.picFileSave.Location = new System.Drawing.Point(10, 18);
             this.picFileSave.Name = "picFileSave";
             this.picFileSave.Size = new System.Drawing.Size(42, 29);
@@ -266,7 +266,7 @@ namespace easyDnc5
             // 
             // picConnect
             // 
-            this.picConnect.Image = global::RemoDNC_4.Properties.Resources.imgReceive;
+            this.picConnect.Image = ImageResources.imgReceive;
             this.picConnect.Location = new System.Drawing.Point(9, 22);
             this.picConnect.Name = "picConnect";
             this.picConnect.Size = new System.Drawing.Size(86, 42);
@@ -316,7 +316,7 @@ namespace easyDnc5
             // 
             this.btnClear.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnClear.BackColor = System.Drawing.Color.White;
-            this.btnClear.Image = global::RemoDNC_4.Properties.Resources.imgClear;
+            this.btnClear.Image = ImageResources.imgClear;
             this.btnClear.Location = new System.Drawing.Point(592, 24);
             this.btnClear.Name = "btnClear";
             this.btnClear.Size = new System.Drawing.Size(45, 45);
@@ -331,7 +331,7 @@ namespace easyDnc5
             this.lblFormText.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblFormText.Font = new System.Drawing.Font(crxData.GetString(-1636941043), 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblFormText.ForeColor = System.Drawing.Color.Green;
-            this.lblFormText.Image = global::RemoDNC_4.Properties.Resources.imgFormText;
+            this.lblFormText.Image = ImageResources.imgFormText;
             this.lblFormText.Location = new System.Drawing.Point(568, 3);
             this.lblFormText.Margin = new System.Windows.Forms.Padding(0);
             this.lblFormText.Name = "lblFormText";
@@ -344,7 +344,7 @@ namespace easyDnc5
             // 
             this.btnSaveFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnSaveFile.BackColor = System.Drawing.Color.White;
-            this.btnSaveFile.Image = global::RemoDNC_4.Properties.Resources.imgSave;
+            this.btnSaveFile.Image = ImageResources.imgSave;
             this.btnSaveFile.Location = new System.Drawing.Point(592, 73);
             this.btnSaveFile.Name = "btnSaveFile";
             this.btnSaveFile.Size = new System.Drawing.Size(45, 45);
@@ -367,7 +367,7 @@ namespace easyDnc5
             // 
             // picCommInfo
             // 
-            this.picCommInfo.Image = global::RemoDNC_4.Properties.Resources.imgInfo;
+            this.picCommInfo.Image = ImageResources.imgInfo;
             this.picCommInfo.Location = new System.Drawing.Point(12, 33);
             this.picCommInfo.Name = "picCommInfo";
             this.picCommInfo.Size = new System.Drawing.Size(56, 52);

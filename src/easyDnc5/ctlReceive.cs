@@ -16,11 +16,11 @@ namespace easyDnc5
         private bool boRemo = false;
         private int RxSeconds = 3;
 
-        private clsMachine ucCtlObj;
+        private ItemPanel ucCtlObj;
         private clsSerialize ucSerializeObj;
         private SerialPort ucRxSp;
 
-        public ctlReceive(SerialPort sPort, clsSerialize sk1, clsMachine ctl, bool boRemo)
+        public ctlReceive(SerialPort sPort, clsSerialize sk1, ItemPanel ctl, bool boRemo)
         {
             InitializeComponent();
             ucSerializeObj = sk1;
@@ -31,7 +31,7 @@ namespace easyDnc5
 
         private void ctlReceive_Load(object sender, EventArgs e)
         {
-            if (clsPublicDefine.boNetRun)
+            if (AppState.boNetRun)
                 this.btnConnect.Visible = false;
 
             // With this line end mode the two bytes are swapped, so LF is dropped as the
@@ -57,13 +57,13 @@ namespace easyDnc5
                 lblCommInfo.Text = lblCommInfo.Text + this.ucCtlObj.getDataBits() + crxData._U8crxData[140] + 
                     this.ucCtlObj.getParity().Substring(0, 1) + crxData._U8crxData[140] + this.ucCtlObj.getStopBits() + crxData._U8crxData[140] + 
                     this.ucCtlObj.getFlowControl() + crxData._U8crxData[160];
-                lblCommInfo.Text = lblCommInfo.Text + crxData._U8crxData[130] + clsPublicDefine.XonXoffItem[this.ucCtlObj.getXonXoffIndex()];
+                lblCommInfo.Text = lblCommInfo.Text + crxData._U8crxData[130] + AppState.XonXoffItem[this.ucCtlObj.getXonXoffIndex()];
             }
 
             if (this.boRemo)
             {
                 this.lblConnect.Text = crxData._U8crxData[126];
-                picConnect.Image = global::RemoDNC_4.Properties.Resources.l35;
+                picConnect.Image = ImageResources.l35;
                 btnClear.Visible = false;
                 btnSaveFile.Visible = false;
                 this.rtbReceiveData.Width = this.rtbReceiveData.Width + 53;
@@ -154,7 +154,7 @@ namespace easyDnc5
                 // Scanning starts inside a valid span, characters are kept while they are in
                 // gCodeData or are letters, and letters are upper-cased; a '(' reopens a span,
                 // while ')' or a line break closes it.
-                String gCodeData = clsPublicDefine.lpstrM;   //define valid GCode characters (and lower case)
+                String gCodeData = AppState.lpstrM;   //define valid GCode characters (and lower case)
                 Boolean boFoundValidGCode = false;
                 int jsTemp = this.rtbReceiveData.Text.IndexOf(this.ucCtlObj.RemoRequestKey);
                 if (jsTemp > -1)
@@ -226,11 +226,11 @@ namespace easyDnc5
                         strReceiveMessage = crxData._U8crxData[137];
                     }
                     this.rtbReceiveData.Clear();
-                    // The parent form may not be a frmMain; a failed cast is ignored so the save
+                    // The parent form may not be a ItemWindow; a failed cast is ignored so the save
                     // result is not lost to an exception.
                     try
                     {
-                        ((frmMain)this.ParentForm).udpRxMessage(strReceiveMessage); //显示 接收的文件名 
+                        ((ItemWindow)this.ParentForm).udpRxMessage(strReceiveMessage); //显示 接收的文件名 
                     }
                     catch
                     {
@@ -244,7 +244,7 @@ namespace easyDnc5
           }
         private void changeFormText()
         {
-             ((frmMain)this.ParentForm).udpRxMessage(rtbReceiveData);     
+             ((ItemWindow)this.ParentForm).udpRxMessage(rtbReceiveData);     
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace easyDnc5
 
         private void lblShowLog_Click(object sender, EventArgs e)
         {
-            this.txtLog.Text = ((frmMain)this.ParentForm).getLogText();
+            this.txtLog.Text = ((ItemWindow)this.ParentForm).getLogText();
             this.pnlLog.Top = 50;
             this.pnlLog.Left = 50;
             this.pnlLog.Visible = true;
@@ -381,7 +381,7 @@ namespace easyDnc5
         {
             try
             {
-                ((frmMain)this.ParentForm).clearLog();
+                ((ItemWindow)this.ParentForm).clearLog();
             }
             catch
             {
@@ -490,7 +490,7 @@ namespace easyDnc5
         
         private void btnConnectT_Click(object sender, EventArgs e)
         {
-            clsPublicDefine.iniEditor.openIniFile(this.ucCtlObj.getCfgPath());
+            AppState.iniEditor.openIniFile(this.ucCtlObj.getCfgPath());
         }
         private void btnConnectTT_Click(object sender, EventArgs e)
         {

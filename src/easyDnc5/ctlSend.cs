@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
-using easyDnc5.My;
 
 namespace easyDnc5
 {
@@ -271,7 +270,7 @@ namespace easyDnc5
             this.Label8.Text = "Starting in:";
             this.Label8.TextAlign = ContentAlignment.MiddleCenter;
             this.PictureBox1.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
-            this.PictureBox1.Image = DncXp.yp();
+            this.PictureBox1.Image = ImageResources.yp();
             this.PictureBox1.Location = new Point(17, 29);
             this.PictureBox1.Name = "PictureBox1";
             this.PictureBox1.Size = new Size(42, 29);
@@ -303,7 +302,7 @@ namespace easyDnc5
             this.pnlXon.Size = new Size(392, 153);
             this.pnlXon.TabIndex = 48;
             this.pnlXon.Visible = false;
-            this.PictureBox7.Image = DncXp.ja();
+            this.PictureBox7.Image = ImageResources.ja();
             this.PictureBox7.Location = new Point(18, 20);
             this.PictureBox7.Name = "PictureBox7";
             this.PictureBox7.Size = new Size(56, 52);
@@ -352,7 +351,7 @@ namespace easyDnc5
             this.lblOpen.TabIndex = 44;
             this.lblOpen.Text = "Sending...";
             this.lblOpen.TextAlign = ContentAlignment.MiddleRight;
-            this.PictureBox5.Image = DncXp.jv();
+            this.PictureBox5.Image = ImageResources.jv();
             this.PictureBox5.Location = new Point(12, 30);
             this.PictureBox5.Name = "PictureBox5";
             this.PictureBox5.Size = new Size(89, 43);
@@ -380,7 +379,7 @@ namespace easyDnc5
             this.cmdOpenx.Click += new EventHandler(this.cmdOpenx_Click);
             this.cmdSave.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
             this.cmdSave.BackColor = Color.White;
-            this.cmdSave.Image = DncXp.jp();
+            this.cmdSave.Image = ImageResources.jp();
             this.cmdSave.Location = new Point(598, 120);
             this.cmdSave.Name = "cmdSave";
             this.cmdSave.Size = new Size(45, 45);
@@ -390,7 +389,7 @@ namespace easyDnc5
             this.cmdSave.Click += new EventHandler(this.cmdSave_Click);
             this.cmdClear.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
             this.cmdClear.BackColor = Color.White;
-            this.cmdClear.Image = DncXp.jb();
+            this.cmdClear.Image = ImageResources.jb();
             this.cmdClear.Location = new Point(598, 234);
             this.cmdClear.Name = "cmdClear";
             this.cmdClear.Size = new Size(45, 45);
@@ -400,7 +399,7 @@ namespace easyDnc5
             this.cmdClear.Click += new EventHandler(this.cmdClear_Click);
             this.cmdLoad.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
             this.cmdLoad.BackColor = Color.White;
-            this.cmdLoad.Image = DncXp.iy();
+            this.cmdLoad.Image = ImageResources.iy();
             this.cmdLoad.Location = new Point(598, 72);
             this.cmdLoad.Name = "cmdLoad";
             this.cmdLoad.Size = new Size(45, 45);
@@ -409,7 +408,7 @@ namespace easyDnc5
             this.cmdLoad.Click += new EventHandler(this.cmdLoad_Click);
             this.cmdDown.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
             this.cmdDown.BackColor = Color.White;
-            this.cmdDown.Image = DncXp.ji();
+            this.cmdDown.Image = ImageResources.ji();
             this.cmdDown.Location = new Point(598, 24);
             this.cmdDown.Name = "cmdDown";
             this.cmdDown.Size = new Size(45, 45);
@@ -456,7 +455,7 @@ namespace easyDnc5
             base.ResumeLayout(false);
         }
 
-        public ctlSend(SerialPort sp, n sk1, b ctl, string fName, RichTextBox rtb)
+        public ctlSend(SerialPort sp, clsSerialize sk1, ItemPanel ctl, string fName, RichTextBox rtb)
         {
             this.components = null;
             this.bytesSent = 0;
@@ -488,7 +487,7 @@ namespace easyDnc5
 
         private void ctlSend_Load(object sender, EventArgs e)
         {
-            bool flag = DncSetup.nj;
+            bool flag = AppState.nj;
             if (flag)
             {
                 this.cmdOpenx.Visible = false;
@@ -497,10 +496,10 @@ namespace easyDnc5
             this.pnlLeft.Height = base.Height;
             this.cmdZero.Top = this.cmdAbort.Top;
             this.chkPauseCont.Top = this.cmdAbort.Top;
-            this.txtParams.Text = this.settings.ya() + "\r\n";
+            this.txtParams.Text = this.settings.getPortName() + "\r\n";
             Label label = this.txtParams;
-            label.Text = label.Text + "Baud: " + this.settings.yc() + "\r\n";
-            bool flag2 = this.settings.ck() == 0;
+            label.Text = label.Text + "Baud: " + this.settings.getBaudRate().ToString() + "\r\n";
+            bool flag2 = this.settings.getBaudRate() == 0;
             if (flag2)
             {
                 Label label2 = this.txtParams;
@@ -508,7 +507,7 @@ namespace easyDnc5
                 {
                     label2.Text,
                     "Stop Bits: ",
-                    this.settings.au,
+                    this.settings.ServerIp,
                     "\r\n"
                 });
                 Label label3 = this.txtParams;
@@ -516,7 +515,7 @@ namespace easyDnc5
                 {
                     label3.Text,
                     "Handshake: ",
-                    this.settings.av,
+                    this.settings.ServerPort,
                     "\r\n"
                 });
             }
@@ -527,26 +526,26 @@ namespace easyDnc5
                 {
                     label4.Text,
                     "Data Bits: ",
-                    this.settings.ck(),
+                    this.settings.getBaudRate(),
                     "\r\n"
                 });
                 Label label5 = this.txtParams;
                 label5.Text = string.Concat(new object[]
                 {
                     label5.Text,
-                    this.settings.yg(),
+                    this.settings.getDataBits(),
                     ",",
-                    this.settings.cq().Substring(0, 1),
+                    this.settings.getParity().Substring(0, 1),
                     ",",
-                    this.settings.yh(),
+                    this.settings.getStopBits(),
                     ",",
-                    this.settings.yi(),
+                    this.settings.getFlowControl(),
                     "\r\n"
                 });
-                this.txtParams.Text += DncSetup.nx[this.settings.ye()];
+                this.txtParams.Text += AppState.XonXoffItem[this.settings.getXonXoffIndex()];
             }
             this.TheTimer.Interval = this.settings.yf() + 1;
-            this.lineEnd = this.settings.cr();
+            this.lineEnd = this.settings.getLineEndMode();
             bool flag3 = this.lineEnd.IndexOf("\\r") >= 0 || this.lineEnd.IndexOf("\\n") >= 0;
             if (flag3)
             {
@@ -561,7 +560,7 @@ namespace easyDnc5
             if (flag4)
             {
                 this.autoFileName = this.autoFileName.Replace('/', '\\');
-                string text = this.settings.cl().Trim();
+                string text = this.settings.getFileDir().Trim();
                 bool flag5 = this.autoFileName.IndexOf(':') > -1 || this.autoFileName.StartsWith("\\\\");
                 if (flag5)
                 {
@@ -585,7 +584,7 @@ namespace easyDnc5
                 bool flag8 = this.autoFileName.IndexOf('.') < 0;
                 if (flag8)
                 {
-                    text2 = this.settings.bw.Trim().Replace(".", string.Empty);
+                    text2 = this.settings.FileExtension.Trim().Replace(".", string.Empty);
                     bool flag9 = text2 != string.Empty;
                     if (flag9)
                     {
@@ -618,14 +617,14 @@ namespace easyDnc5
                     this.ShowMessage("No file: " + this.autoFileName + text2, "File does not exist", 0);
                     try
                     {
-                        ((frmMain)this.ParentForm).hz("*** " + path);
+                        ((ItemWindow)this.ParentForm).hz("*** " + path);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        this.LoadFile(this.settings.cl() + "\\" + this.settings.bx);
+                        this.LoadFile(this.settings.getFileDir() + "\\" + this.settings.bx);
                     }
                     catch
                     {
@@ -643,7 +642,7 @@ namespace easyDnc5
             {
                 this.DelayTimer.Enabled = true;
             }
-            int num2 = DncSetup.ob(this.settings.cb.Substring(0, 1));
+            int num2 = AppState.ob(this.settings.cb.Substring(0, 1));
             bool flag11 = num2 > 0;
             if (flag11)
             {
@@ -707,17 +706,17 @@ namespace easyDnc5
                 return;
             }
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            if (Directory.Exists(this.settings.cl()))
+            if (Directory.Exists(this.settings.getFileDir()))
             {
-                openFileDialog.InitialDirectory = this.settings.cl();
+                openFileDialog.InitialDirectory = this.settings.getFileDir();
             }
             else
             {
                 openFileDialog.InitialDirectory = Path.GetDirectoryName(Application.ExecutablePath);
             }
-            if (this.settings.bw != string.Empty)
+            if (this.settings.FileExtension != string.Empty)
             {
-                openFileDialog.Filter = this.settings.bw + " files (*." + this.settings.bw + ")|*." + this.settings.bw + "|All files (*.*)|*.*";
+                openFileDialog.Filter = this.settings.FileExtension + " files (*." + this.settings.FileExtension + ")|*." + this.settings.FileExtension + "|All files (*.*)|*.*";
             }
             openFileDialog.FilterIndex = 2;
             openFileDialog.RestoreDirectory = true;
@@ -741,7 +740,7 @@ namespace easyDnc5
             StreamReader streamReader = null;
             try
             {
-                DncSetup.za(true);
+                AppState.za(true);
                 streamReader = new StreamReader(s, Encoding.GetEncoding(1252));
                 char[] array = new char[1000];
                 int count = streamReader.Read(array, 0, array.Length);
@@ -771,13 +770,13 @@ namespace easyDnc5
             {
             }
             streamReader.Close();
-            DncSetup.za(false);
+            AppState.za(false);
         }
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.InitialDirectory = this.settings.cm();
+            saveFileDialog.InitialDirectory = this.settings.getFileDir();
             saveFileDialog.RestoreDirectory = true;
             bool flag = saveFileDialog.ShowDialog() != DialogResult.OK;
             if (!flag)
@@ -830,7 +829,7 @@ namespace easyDnc5
                 this.SetEditing(false);
                 this.cmdSave.Enabled = false;
                 this.Timer2.Enabled = false;
-                bool flag2 = this.settings.ye() == 3 && this.autoFileName == string.Empty;
+                bool flag2 = this.settings.getXonXoffIndex() == 3 && this.autoFileName == string.Empty;
                 if (flag2)
                 {
                     this.pnlXon.Left = 30;
@@ -855,7 +854,7 @@ namespace easyDnc5
             this.pnlCnt.Visible = true;
             this.txtCnc.ScrollBars = RichTextBoxScrollBars.None;
             this.stripLeader = false;
-            bool flag = this.settings.ck() == 0;
+            bool flag = this.settings.getBaudRate() == 0;
             if (flag)
             {
                 try
@@ -873,7 +872,7 @@ namespace easyDnc5
                     }
                     catch
                     {
-                        ((frmMain)this.ParentForm).hz("*** Cannot connect to Ethernet port: " + ex.Message, true);
+                        ((ItemWindow)this.ParentForm).hz("*** Cannot connect to Ethernet port: " + ex.Message, true);
                         return;
                     }
                 }
@@ -895,7 +894,7 @@ namespace easyDnc5
                     {
                         this.currentLine = 0;
                         string text = string.Empty;
-                        switch (this.settings.yc())
+                        switch (this.settings.getBaudRate().ToString())
                         {
                             case "9600":
                                 text = "%".PadLeft(20, '\0');
@@ -1041,7 +1040,7 @@ namespace easyDnc5
                         text = text.Replace("\n", string.Empty);
                         text += this.lineEnd;
                     }
-                    bool flag4 = this.settings.yc() == "9600";
+                    bool flag4 = this.settings.getBaudRate().ToString() == "9600";
                     if (flag4)
                     {
                         bool flag5 = text.IndexOf('%') > -1;
@@ -1235,7 +1234,7 @@ namespace easyDnc5
         private void SendTrailer()
         {
             string text = string.Empty;
-            switch (this.settings.yc())
+            switch (this.settings.getBaudRate().ToString())
             {
                 case "9600":
                     text += "%";
@@ -1288,7 +1287,7 @@ namespace easyDnc5
 
         private void FinishTransfer()
         {
-            bool flag = !DncSetup.nj;
+            bool flag = !AppState.nj;
             if (flag)
             {
                 this.cmdOpenx.Visible = true;
@@ -1311,7 +1310,7 @@ namespace easyDnc5
             {
                 try
                 {
-                    ((frmMain)this.ParentForm).hz("--- Program finished: " + this.GetSelectedPath());
+                    ((ItemWindow)this.ParentForm).hz("--- Program finished: " + this.GetSelectedPath());
                 }
                 catch
                 {
@@ -1336,7 +1335,7 @@ namespace easyDnc5
             bool busy = this.BackgroundWorker1.IsBusy;
             if (busy)
             {
-                bool flag = this.settings.ck() == 0;
+                bool flag = this.settings.getBaudRate() == 0;
                 if (!flag)
                 {
                     this.port.DiscardOutBuffer();
@@ -1373,7 +1372,7 @@ namespace easyDnc5
         {
             byte[] bytes = Encoding.GetEncoding(850).GetBytes((string)e.Argument);
             this.bytesSent = bytes.Length;
-            bool flag = this.settings.ck() == 0;
+            bool flag = this.settings.getBaudRate() == 0;
             if (flag)
             {
                 this.sock.nf(bytes);
@@ -1407,10 +1406,10 @@ namespace easyDnc5
             {
                 this.chkPauseCont.Checked = true;
             }
-            bool flag2 = this.settings.ck() == 0;
+            bool flag2 = this.settings.getBaudRate() == 0;
             if (flag2)
             {
-                double num = (double)this.bytesSent * 10.0 / (double)this.settings.yg() * 1000.0;
+                double num = (double)this.bytesSent * 10.0 / (double)this.settings.getDataBits() * 1000.0;
                 this.TheTimer.Interval = this.settings.yf() + (int)num + 1;
             }
             else
@@ -1613,7 +1612,7 @@ namespace easyDnc5
 
         private void cmdOpenx_Click(object sender, EventArgs e)
         {
-            DncSetup.nw.lk(this.settings.ci());
+            AppState.nw.CloseChild(this.settings.ci());
         }
 
         public void sockSendNextLine()
@@ -1725,9 +1724,9 @@ namespace easyDnc5
 
         private Timer DelayTimer;
 
-        private n sock;
+        private clsSerialize sock;
 
-        private b settings;
+        private ItemPanel settings;
 
         private SerialPort port;
 

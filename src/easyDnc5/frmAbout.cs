@@ -27,7 +27,7 @@ namespace easyDnc5
       private System.Windows.Forms.WebBrowser webWebRe;
       private System.Windows.Forms.PictureBox pictureBox2;
       private System.Windows.Forms.Panel pnlLicenseCheck;
-      public string Caption = Strings.op(-1636933028);
+      public string Caption = crxData.GetString(-1636933028);
       public string MsgText = string.Empty;
       private System.ComponentModel.IContainer components = null;
       public frmAbout()
@@ -37,24 +37,24 @@ namespace easyDnc5
          System.Windows.Forms.Label versionLabel = lblVersion;
          object[] versionParts = new object[5];
          versionParts[0] = AppState.ob().Major;
-         versionParts[1] = Strings.op(-1636940123);
+         versionParts[1] = crxData.GetString(-1636940123);
          versionParts[2] = AppState.ob().Minor;
-         versionParts[3] = Strings.op(-1636940123);
+         versionParts[3] = crxData.GetString(-1636940123);
          versionParts[4] = AppState.ob().Build;
          versionLabel.Text = string.Concat(versionParts);
          // The suffix depends only on the major version of the running CLR.
          if (System.Environment.Version.Major == 4)
          {
-            lblVersion.Text += Strings.op(-1636933009);
+            lblVersion.Text += crxData.GetString(-1636933009);
          }
          else
          {
-            lblVersion.Text += Strings.op(-1636932999);
+            lblVersion.Text += crxData.GetString(-1636932999);
          }
          // A logo file in the startup folder takes precedence over the built-in images.
-         if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + Strings.op(-1636933109)))
+         if (System.IO.File.Exists(System.Windows.Forms.Application.StartupPath + crxData.GetString(-1636933109)))
          {
-            pictureBox1.Load(System.Windows.Forms.Application.StartupPath + Strings.op(-1636933109));
+            pictureBox1.Load(System.Windows.Forms.Application.StartupPath + crxData.GetString(-1636933109));
             return;
          }
          if (AppState.nj)
@@ -71,17 +71,17 @@ namespace easyDnc5
          // removals strip separator text that may come in with a pasted key.
          text = text.Replace('O', '0');
          text = text.Replace('o', '0');
-         text = text.Replace(Strings.op(-1636939677), string.Empty);
-         text = text.Replace(Strings.op(-1636940085), string.Empty);
+         text = text.Replace(crxData.GetString(-1636939677), string.Empty);
+         text = text.Replace(crxData.GetString(-1636940085), string.Empty);
          if (text != string.Empty)
          {
             // The comparison with the stored key applies only when AppState.nt holds more than one
             // character.
             if (AppState.nt.Length > 1)
             {
-               if (text == AppState.nt || text.IndexOf(Strings.op(-1636933096)) > -1)
+               if (text == AppState.nt || text.IndexOf(crxData.GetString(-1636933096)) > -1)
                {
-                  System.Windows.Forms.MessageBox.Show(Strings.op(-1636933098) + AppState.nl + Strings.op(-1636932903));
+                  System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636933098) + AppState.nl + crxData.GetString(-1636932903));
                   txtFirst.Text = string.Empty;
                   txtSecond.Text = string.Empty;
                   txtThird.Text = string.Empty;
@@ -92,7 +92,7 @@ namespace easyDnc5
             // A key failing the two-character check from AppState.oc is not rejected outright if
             // it is 16 characters long. Showing pictureBox2 hands it to ValidateLicenseKey, which
             // checks against AppState.od instead. Any other length gets the error box.
-            if (text.IndexOf(Strings.op(-1636933096)) <= 1 && (text.Length != 16 || !(text.Substring(14, 2) == AppState.oc(text.Substring(0, 14)))))
+            if (text.IndexOf(crxData.GetString(-1636933096)) <= 1 && (text.Length != 16 || !(text.Substring(14, 2) == AppState.oc(text.Substring(0, 14)))))
             {
                if (text.Trim().Length == 16)
                {
@@ -100,20 +100,20 @@ namespace easyDnc5
                   return;
                }
                pictureBox2.Visible = false;
-               System.Windows.Forms.MessageBox.Show(Strings.op(-1636932778));
+               System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636932778));
                return;
             }
             // Activation is refused once AppState.nv exceeds 3, even for a key that passed the
             // check.
             if (AppState.nv > 3)
             {
-               System.Windows.Forms.MessageBox.Show(AppState.nl + Strings.op(-1636932908) + AppState.nl + Strings.op(-1636932903));
+               System.Windows.Forms.MessageBox.Show(AppState.nl + crxData.GetString(-1636932908) + AppState.nl + crxData.GetString(-1636932903));
                return;
             }
             // Set before zb stores the key.
             AppState.nu = 60;
             AppState.zb(text);
-            System.Windows.Forms.MessageBox.Show(Strings.op(-1636932930));
+            System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636932930));
          }
          CloseForm();
       }
@@ -122,13 +122,13 @@ namespace easyDnc5
          string text = txtFirst.Text.Trim() + txtSecond.Text.Trim() + txtThird.Text.Trim() + txtFourth.Text.Trim();
          text = text.Replace('O', '0');
          text = text.Replace('o', '0');
-         text = text.Replace(Strings.op(-1636939677), string.Empty);
-         text = text.Replace(Strings.op(-1636940085), string.Empty);
+         text = text.Replace(crxData.GetString(-1636939677), string.Empty);
+         text = text.Replace(crxData.GetString(-1636940085), string.Empty);
          if (text.Length == 16)
          {
             // The key is exactly 16 characters here, so Substring(14) is the last two characters
             // and is compared with the code derived from the first 14.
-            if (text.Substring(14) == AppState.od(text.Substring(0, 14)) && text.IndexOf(Strings.op(-1636932817)) <= -1)
+            if (text.Substring(14) == AppState.od(text.Substring(0, 14)) && text.IndexOf(crxData.GetString(-1636932817)) <= -1)
             {
                // Only keys whose first four characters give AppState.ob above 4999 must also equal
                // AppState.yy(). Lower values close the dialog without storing anything.
@@ -136,7 +136,7 @@ namespace easyDnc5
                {
                   if (!(text == AppState.yy()))
                   {
-                     System.Windows.Forms.MessageBox.Show(Strings.op(-1636932802) + AppState.nu + Strings.op(-1636932720) + AppState.nl + Strings.op(-1636933621) + AppState.nl + Strings.op(-1636932903));
+                     System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636932802) + AppState.nu + crxData.GetString(-1636932720) + AppState.nl + crxData.GetString(-1636933621) + AppState.nl + crxData.GetString(-1636932903));
                      pictureBox2.Visible = false;
                      return;
                   }
@@ -155,7 +155,7 @@ namespace easyDnc5
          }
          // Reached for any non-empty length other than 16, and for a 16-character key that fails
          // the check or contains the marker.
-         System.Windows.Forms.MessageBox.Show(Strings.op(-1636932778));
+         System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636932778));
          pictureBox2.Visible = false;
       }
       private void CloseForm()
@@ -183,16 +183,16 @@ namespace easyDnc5
             this.pnlLicenseCheck.Top = this.Height / 2 - this.pnlLicenseCheck.Height / 2;
          }
          this.Text = AppState.nl;
-         this.lbl1.Text = Strings.op(-1636933296) + AppState.nu + Strings.op(-1636933256);
+         this.lbl1.Text = crxData.GetString(-1636933296) + AppState.nu + crxData.GetString(-1636933256);
          this.lbl1.Visible = false;
          // The branches are tested in order. Under 1, under 14, then under 61 with a short stored
          // key. Only the final branch leaves OK enabled.
          if (AppState.nu < 1)
          {
-            System.Windows.Forms.MessageBox.Show(Strings.op(-1636933260) + AppState.nl + Strings.op(-1636933125) + AppState.nl + Strings.op(-1636932903), AppState.nl + Strings.op(-1636931901), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
-            this.lblLicenseKey.Text = Strings.op(-1636931857);
+            System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636933260) + AppState.nl + crxData.GetString(-1636933125) + AppState.nl + crxData.GetString(-1636932903), AppState.nl + crxData.GetString(-1636931901), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            this.lblLicenseKey.Text = crxData.GetString(-1636931857);
             this.cmdPaste.Visible = false;
-            this.lbl1.Text = Strings.op(-1636931962);
+            this.lbl1.Text = crxData.GetString(-1636931962);
             this.lbl1.Visible = true;
             // A stored key of 16 characters is split back into four groups of four.
             if (AppState.nt.Length == 16)
@@ -201,14 +201,14 @@ namespace easyDnc5
                txtSecond.Text = AppState.nt.Substring(4, 4);
                txtThird.Text = AppState.nt.Substring(8, 4);
                txtFourth.Text = AppState.nt.Substring(12, 4);
-               this.lbl1.Text = Strings.op(-1636931934);
+               this.lbl1.Text = crxData.GetString(-1636931934);
             }
             this.cmdOK.Enabled = false;
          }
          else if (AppState.nu < 14)
          {
-            System.Windows.Forms.MessageBox.Show(Strings.op(-1636931773) + AppState.nu + Strings.op(-1636931737) + AppState.nl + Strings.op(-1636933125) + AppState.nl + Strings.op(-1636932903), AppState.nl + Strings.op(-1636931901), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
-            this.lblLicenseKey.Text = Strings.op(-1636931645);
+            System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636931773) + AppState.nu + crxData.GetString(-1636931737) + AppState.nl + crxData.GetString(-1636933125) + AppState.nl + crxData.GetString(-1636932903), AppState.nl + crxData.GetString(-1636931901), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            this.lblLicenseKey.Text = crxData.GetString(-1636931645);
             this.lbl1.Visible = true;
             if (AppState.nt.Length == 16)
             {
@@ -221,7 +221,7 @@ namespace easyDnc5
          }
          else if (AppState.nu < 61 && AppState.nt.Length < 5)
          {
-            System.Windows.Forms.MessageBox.Show(Strings.op(-1636931591) + AppState.nl + Strings.op(-1636931681) + AppState.nu + Strings.op(-1636931672) + AppState.nl + Strings.op(-1636932390) + AppState.nl + Strings.op(-1636932378), AppState.nl + Strings.op(-1636931901), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            System.Windows.Forms.MessageBox.Show(crxData.GetString(-1636931591) + AppState.nl + crxData.GetString(-1636931681) + AppState.nu + crxData.GetString(-1636931672) + AppState.nl + crxData.GetString(-1636932390) + AppState.nl + crxData.GetString(-1636932378), AppState.nl + crxData.GetString(-1636931901), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             this.cmdOK.Enabled = false;
             if (AppState.nt.Length < 10)
             {
@@ -230,7 +230,7 @@ namespace easyDnc5
          }
          else if (AppState.nu < 61 && AppState.nt.Length < 10)
          {
-            this.lblLicenseKey.Text = Strings.op(-1636931645);
+            this.lblLicenseKey.Text = crxData.GetString(-1636931645);
             this.cmdOK.Enabled = false;
             if (AppState.nt.Length < 10)
             {
@@ -258,7 +258,7 @@ namespace easyDnc5
          }
          if (AppState.nu < 60)
          {
-            this.webWebRe.Navigate(Strings.op(-1636932322));
+            this.webWebRe.Navigate(crxData.GetString(-1636932322));
          }
          if (AppState.nj)
          {
@@ -295,9 +295,9 @@ namespace easyDnc5
       private void webWebRe_Navigated(object e, System.Windows.Forms.WebBrowserNavigatedEventArgs s)
       {
          string documentText = this.webWebRe.DocumentText;
-         if (documentText.IndexOf(Strings.op(-1636932304)) > -1)
+         if (documentText.IndexOf(crxData.GetString(-1636932304)) > -1)
          {
-            this.cmdCopyMachineCode.Text = Strings.op(-1636932160);
+            this.cmdCopyMachineCode.Text = crxData.GetString(-1636932160);
             this.cmdCopyMachineCode.Enabled = true;
          }
       }
@@ -305,10 +305,10 @@ namespace easyDnc5
       {
          if (AppState.nj)
          {
-            AppState.yx(Strings.op(-1636932142));
+            AppState.yx(crxData.GetString(-1636932142));
             return;
          }
-         AppState.yx(Strings.op(-1636932216));
+         AppState.yx(crxData.GetString(-1636932216));
       }
       private void pictureBox2_VisibleChanged(object e, System.EventArgs s)
       {
@@ -364,92 +364,92 @@ namespace easyDnc5
          ((System.ComponentModel.ISupportInitialize)this.pictureBox1).BeginInit();
          this.SuspendLayout();
          this.cmdOK.Location = new System.Drawing.Point(278, 181);
-         this.cmdOK.Name = Strings.op(-1636940413);
+         this.cmdOK.Name = crxData.GetString(-1636940413);
          this.cmdOK.Size = new System.Drawing.Size(91, 27);
          this.cmdOK.TabIndex = 1;
-         this.cmdOK.Text = Strings.op(-1636941146);
+         this.cmdOK.Text = crxData.GetString(-1636941146);
          this.cmdOK.UseVisualStyleBackColor = true;
          this.cmdOK.Click += new System.EventHandler(this.cmdOK_Click);
          this.label6.AutoSize = true;
          this.label6.BackColor = System.Drawing.Color.White;
          this.label6.Location = new System.Drawing.Point(179, 85);
-         this.label6.Name = Strings.op(-1636932186);
+         this.label6.Name = crxData.GetString(-1636932186);
          this.label6.Size = new System.Drawing.Size(88, 13);
          this.label6.TabIndex = 14;
-         this.label6.Text = Strings.op(-1636932170);
+         this.label6.Text = crxData.GetString(-1636932170);
          this.lblUserName.AutoSize = true;
          this.lblUserName.BackColor = System.Drawing.Color.White;
          this.lblUserName.Location = new System.Drawing.Point(179, 68);
-         this.lblUserName.Name = Strings.op(-1636930977);
+         this.lblUserName.Name = crxData.GetString(-1636930977);
          this.lblUserName.Size = new System.Drawing.Size(126, 13);
          this.lblUserName.TabIndex = 13;
-         this.lblUserName.Text = Strings.op(-1636930974);
+         this.lblUserName.Text = crxData.GetString(-1636930974);
          this.lblProductName.AutoSize = true;
          this.lblProductName.BackColor = System.Drawing.Color.White;
          this.lblProductName.Location = new System.Drawing.Point(225, 41);
-         this.lblProductName.Name = Strings.op(-1636931070);
+         this.lblProductName.Name = crxData.GetString(-1636931070);
          this.lblProductName.Size = new System.Drawing.Size(42, 13);
          this.lblProductName.TabIndex = 12;
-         this.lblProductName.Text = Strings.op(-1636931041);
+         this.lblProductName.Text = crxData.GetString(-1636931041);
          this.lblVersion.AutoSize = true;
          this.lblVersion.BackColor = System.Drawing.Color.White;
          this.lblVersion.Location = new System.Drawing.Point(225, 24);
-         this.lblVersion.Name = Strings.op(-1636931031);
+         this.lblVersion.Name = crxData.GetString(-1636931031);
          this.lblVersion.Size = new System.Drawing.Size(42, 13);
          this.lblVersion.TabIndex = 11;
-         this.lblVersion.Text = Strings.op(-1636931041);
+         this.lblVersion.Text = crxData.GetString(-1636931041);
          this.lblTitle.AutoSize = true;
          this.lblTitle.BackColor = System.Drawing.Color.White;
          this.lblTitle.Location = new System.Drawing.Point(179, 41);
-         this.lblTitle.Name = Strings.op(-1636939572);
+         this.lblTitle.Name = crxData.GetString(-1636939572);
          this.lblTitle.Size = new System.Drawing.Size(40, 13);
          this.lblTitle.TabIndex = 10;
-         this.lblTitle.Text = Strings.op(-1636931014);
+         this.lblTitle.Text = crxData.GetString(-1636931014);
          this.label2.AutoSize = true;
          this.label2.BackColor = System.Drawing.Color.White;
          this.label2.Location = new System.Drawing.Point(177, 24);
-         this.label2.Name = Strings.op(-1636939200);
+         this.label2.Name = crxData.GetString(-1636939200);
          this.label2.Size = new System.Drawing.Size(42, 13);
          this.label2.TabIndex = 9;
-         this.label2.Text = Strings.op(-1636931041);
+         this.label2.Text = crxData.GetString(-1636931041);
          this.txtFirst.Location = new System.Drawing.Point(10, 15);
-         this.txtFirst.Name = Strings.op(-1636931020);
+         this.txtFirst.Name = crxData.GetString(-1636931020);
          this.txtFirst.Size = new System.Drawing.Size(66, 20);
          this.txtFirst.TabIndex = 15;
          this.txtFirst.TextChanged += new System.EventHandler(this.txt_TextChanged);
          this.txtFirst.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_KeyPress);
          this.txtSecond.Location = new System.Drawing.Point(82, 15);
-         this.txtSecond.Name = Strings.op(-1636930867);
+         this.txtSecond.Name = crxData.GetString(-1636930867);
          this.txtSecond.Size = new System.Drawing.Size(66, 20);
          this.txtSecond.TabIndex = 16;
          this.txtSecond.TextChanged += new System.EventHandler(this.txt_TextChanged);
          this.txtSecond.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFirst_KeyPress);
          this.txtThird.Location = new System.Drawing.Point(154, 15);
-         this.txtThird.Name = Strings.op(-1636930854);
+         this.txtThird.Name = crxData.GetString(-1636930854);
          this.txtThird.Size = new System.Drawing.Size(66, 20);
          this.txtThird.TabIndex = 17;
          this.txtThird.TextChanged += new System.EventHandler(this.txt_TextChanged);
          this.txtThird.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFirst_KeyPress);
          this.txtFourth.Location = new System.Drawing.Point(226, 15);
-         this.txtFourth.Name = Strings.op(-1636930861);
+         this.txtFourth.Name = crxData.GetString(-1636930861);
          this.txtFourth.Size = new System.Drawing.Size(66, 20);
          this.txtFourth.TabIndex = 18;
          this.txtFourth.TextChanged += new System.EventHandler(this.txt_TextChanged);
          this.txtFourth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFirst_KeyPress);
-         this.cmdPaste.Font = new System.Drawing.Font(Strings.op(-1636941043), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+         this.cmdPaste.Font = new System.Drawing.Font(crxData.GetString(-1636941043), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.cmdPaste.Location = new System.Drawing.Point(181, 181);
-         this.cmdPaste.Name = Strings.op(-1636930840);
+         this.cmdPaste.Name = crxData.GetString(-1636930840);
          this.cmdPaste.Size = new System.Drawing.Size(91, 27);
          this.cmdPaste.TabIndex = 19;
-         this.cmdPaste.Text = Strings.op(-1636930817);
+         this.cmdPaste.Text = crxData.GetString(-1636930817);
          this.cmdPaste.UseVisualStyleBackColor = true;
          this.cmdPaste.Click += new System.EventHandler(this.cmdPaste_Click);
          this.lblLicenseKey.AutoSize = true;
          this.lblLicenseKey.Location = new System.Drawing.Point(7, 0);
-         this.lblLicenseKey.Name = Strings.op(-1636937822);
+         this.lblLicenseKey.Name = crxData.GetString(-1636937822);
          this.lblLicenseKey.Size = new System.Drawing.Size(132, 13);
          this.lblLicenseKey.TabIndex = 20;
-         this.lblLicenseKey.Text = Strings.op(-1636930931);
+         this.lblLicenseKey.Text = crxData.GetString(-1636930931);
          this.pnlMachineCode.Controls.Add(this.txt1);
          this.pnlMachineCode.Controls.Add(this.txt2);
          this.pnlMachineCode.Controls.Add(this.txt3);
@@ -461,51 +461,51 @@ namespace easyDnc5
          this.pnlMachineCode.Controls.Add(this.txtFourth);
          this.pnlMachineCode.Controls.Add(this.txtThird);
          this.pnlMachineCode.Location = new System.Drawing.Point(42, 134);
-         this.pnlMachineCode.Name = Strings.op(-1636930910);
+         this.pnlMachineCode.Name = crxData.GetString(-1636930910);
          this.pnlMachineCode.Size = new System.Drawing.Size(305, 41);
          this.pnlMachineCode.TabIndex = 21;
          this.txt1.Location = new System.Drawing.Point(201, 60);
-         this.txt1.Name = Strings.op(-1636930742);
+         this.txt1.Name = crxData.GetString(-1636930742);
          this.txt1.Size = new System.Drawing.Size(58, 20);
          this.txt1.TabIndex = 25;
          this.txt2.Location = new System.Drawing.Point(138, 60);
-         this.txt2.Name = Strings.op(-1636930747);
+         this.txt2.Name = crxData.GetString(-1636930747);
          this.txt2.Size = new System.Drawing.Size(58, 20);
          this.txt2.TabIndex = 24;
          this.txt3.Location = new System.Drawing.Point(74, 60);
-         this.txt3.Name = Strings.op(-1636930732);
+         this.txt3.Name = crxData.GetString(-1636930732);
          this.txt3.Size = new System.Drawing.Size(58, 20);
          this.txt3.TabIndex = 23;
          this.txt4.Location = new System.Drawing.Point(10, 60);
-         this.txt4.Name = Strings.op(-1636930713);
+         this.txt4.Name = crxData.GetString(-1636930713);
          this.txt4.Size = new System.Drawing.Size(58, 20);
          this.txt4.TabIndex = 22;
          this.lblMachinecode.AutoSize = true;
          this.lblMachinecode.Location = new System.Drawing.Point(7, 46);
-         this.lblMachinecode.Name = Strings.op(-1636937854);
+         this.lblMachinecode.Name = crxData.GetString(-1636937854);
          this.lblMachinecode.Size = new System.Drawing.Size(284, 13);
          this.lblMachinecode.TabIndex = 21;
-         this.lblMachinecode.Text = Strings.op(-1636930698);
-         this.cmdCopyMachineCode.Font = new System.Drawing.Font(Strings.op(-1636941043), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+         this.lblMachinecode.Text = crxData.GetString(-1636930698);
+         this.cmdCopyMachineCode.Font = new System.Drawing.Font(crxData.GetString(-1636941043), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.cmdCopyMachineCode.Location = new System.Drawing.Point(13, 181);
-         this.cmdCopyMachineCode.Name = Strings.op(-1636930761);
+         this.cmdCopyMachineCode.Name = crxData.GetString(-1636930761);
          this.cmdCopyMachineCode.Size = new System.Drawing.Size(91, 27);
          this.cmdCopyMachineCode.TabIndex = 22;
-         this.cmdCopyMachineCode.Text = Strings.op(-1636932160);
+         this.cmdCopyMachineCode.Text = crxData.GetString(-1636932160);
          this.cmdCopyMachineCode.UseVisualStyleBackColor = true;
          this.cmdCopyMachineCode.Click += new System.EventHandler(this.cmdCopyMachineCode_Click);
          this.lbl1.AutoSize = true;
          this.lbl1.BackColor = System.Drawing.Color.White;
-         this.lbl1.Font = new System.Drawing.Font(Strings.op(-1636941043), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+         this.lbl1.Font = new System.Drawing.Font(crxData.GetString(-1636941043), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
          this.lbl1.ForeColor = System.Drawing.Color.Red;
          this.lbl1.Location = new System.Drawing.Point(177, 110);
-         this.lbl1.Name = Strings.op(-1636930617);
+         this.lbl1.Name = crxData.GetString(-1636930617);
          this.lbl1.Size = new System.Drawing.Size(158, 16);
          this.lbl1.TabIndex = 23;
-         this.lbl1.Text = Strings.op(-1636930582);
+         this.lbl1.Text = crxData.GetString(-1636930582);
          this.webWebRe.Location = new System.Drawing.Point(708, 12);
          this.webWebRe.MinimumSize = new System.Drawing.Size(20, 20);
-         this.webWebRe.Name = Strings.op(-1636930571);
+         this.webWebRe.Name = crxData.GetString(-1636930571);
          this.webWebRe.Size = new System.Drawing.Size(43, 38);
          this.webWebRe.TabIndex = 24;
          this.webWebRe.Visible = false;
@@ -526,12 +526,12 @@ namespace easyDnc5
          this.pnlLicenseCheck.Controls.Add(this.lblUserName);
          this.pnlLicenseCheck.Controls.Add(this.pictureBox1);
          this.pnlLicenseCheck.Location = new System.Drawing.Point(1, 1);
-         this.pnlLicenseCheck.Name = Strings.op(-1636936879);
+         this.pnlLicenseCheck.Name = crxData.GetString(-1636936879);
          this.pnlLicenseCheck.Size = new System.Drawing.Size(385, 211);
          this.pnlLicenseCheck.TabIndex = 26;
          this.pictureBox2.Image = ImageResources.jb();
          this.pictureBox2.Location = new System.Drawing.Point(331, 12);
-         this.pictureBox2.Name = Strings.op(-1636941264);
+         this.pictureBox2.Name = crxData.GetString(-1636941264);
          this.pictureBox2.Size = new System.Drawing.Size(38, 38);
          this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
          this.pictureBox2.TabIndex = 25;
@@ -542,7 +542,7 @@ namespace easyDnc5
          this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
          this.pictureBox1.Image = ImageResources.iv();
          this.pictureBox1.Location = new System.Drawing.Point(3, 3);
-         this.pictureBox1.Name = Strings.op(-1636941072);
+         this.pictureBox1.Name = crxData.GetString(-1636941072);
          this.pictureBox1.Size = new System.Drawing.Size(376, 131);
          this.pictureBox1.TabIndex = 0;
          this.pictureBox1.TabStop = false;
@@ -555,10 +555,10 @@ namespace easyDnc5
          this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
          base.MaximizeBox = false;
          base.MinimizeBox = false;
-         base.Name = Strings.op(-1636930685);
+         base.Name = crxData.GetString(-1636930685);
          base.ShowInTaskbar = false;
          base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-         this.Text = Strings.op(-1636930670);
+         this.Text = crxData.GetString(-1636930670);
          base.Load += new System.EventHandler(this.frmAbout_Load);
          this.pnlMachineCode.ResumeLayout(false);
          this.pnlMachineCode.PerformLayout();

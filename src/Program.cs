@@ -1,0 +1,14 @@
+using System;
+using System.Windows.Forms;
+using easyDnc5;
+
+public static class Program
+{
+    [STAThread]
+    public static void Main()
+    {
+        Application.EnableVisualStyles();
+        AppState.yu();
+        Application.Run(new MainForm());
+    }
+}
