@@ -34,9 +34,15 @@ namespace easyDnc5
         private const int trialDays = 30;
         private static DateTime firstStart;
 
+        /// <summary>The program's folder: its settings files lie beside it.</summary>
+        private static string folder()
+        {
+            return Path.GetDirectoryName(typeof(AppState).Assembly.Location);
+        }
+
         private static string settingsPath()
         {
-            return Path.Combine(Application.StartupPath, "easyDnc5.ini");
+            return Path.Combine(folder(), "easyDnc5.ini");
         }
 
         /// <summary>
@@ -92,7 +98,7 @@ namespace easyDnc5
                             int file = value.LastIndexOf('|');
                             ItemPanel item = new ItemPanel();
                             item.ci(value.Substring(0, Math.Max(file, 0)));
-                            item.cfgPath = Path.Combine(Application.StartupPath, value.Substring(file + 1));
+                            item.cfgPath = Path.Combine(folder(), value.Substring(file + 1));
                             nz.Add(item);
                             break;
                     }
@@ -130,7 +136,7 @@ namespace easyDnc5
         {
             for (int i = 1; ; i++)
             {
-                string path = Path.Combine(Application.StartupPath, "machine" + i + ".ini");
+                string path = Path.Combine(folder(), "machine" + i + ".ini");
                 if (!File.Exists(path) && !nz.Exists(item => item.cfgPath == path))
                 {
                     return path;
@@ -150,7 +156,7 @@ namespace easyDnc5
             foreach (ItemPanel item in nz)
             {
                 string file = item.cfgPath;
-                if (Path.GetDirectoryName(file) == Application.StartupPath)
+                if (Path.GetDirectoryName(file) == folder())
                 {
                     file = Path.GetFileName(file);
                 }
