@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using easyDnc5;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>Starts the program's main window as Program.Main does, and works its controls.</summary>
 internal static class Ui
 {
@@ -52,7 +50,12 @@ internal static class Ui
 
     public static T Get<T>(object owner, string field)
     {
-        return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        Type type = owner.GetType();
+        while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+        {
+            type = type.BaseType;
+        }
+        return (T)type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
     }
 
     public static void Click(object owner, string button)
@@ -78,28 +81,58 @@ internal static class Ui
         File.WriteAllLines(SettingsFile, lines);
     }
 
+    /// <summary>Settings of the machine in row index, written to its file machineN.ini.</summary>
+    public static void WriteMachine(int index, params string[] lines)
+    {
+        File.WriteAllLines(Path.Combine(Dir, "machine" + (index + 1) + ".ini"), lines);
+    }
+
+    public static ItemWindow OpenWindow(MainForm form, string button)
+    {
+        ClickRow(0);
+        Click(form, button);
+        return form.MdiChildren.OfType<ItemWindow>().Single(window => window.Visible);
+    }
+
+    public static T View<T>(Form window) where T : Control
+    {
+        return window.Controls.OfType<T>().First();
+    }
+
     public static string Today(int days)
     {
         return DateTime.Today.AddDays(days).ToString("yyyy-MM-dd");
     }
 }
 
-/// <summary>Answers every message box shown while it lives with the named button where it has one, and keeps their texts.</summary>
+/// <summary>
+/// Answers every message box shown while it lives with the named button where it has one, and
+/// keeps their texts; a file dialog is answered with the file given.
+/// </summary>
 internal sealed class Answer : IDisposable
 {
     private readonly Timer timer = new Timer();
     public readonly List<string> Texts = new List<string>();
 
-    public Answer(string button = "OK")
+    public Answer(string button = "OK", string file = null)
     {
         timer.Interval = 100;
         timer.Tick += (sender, e) =>
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm").ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
             {
-                Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                Button[] buttons = box.Controls.OfType<Button>().ToArray();
-                (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == button) ?? buttons[0]).PerformClick();
+                if (box.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+                {
+                    Texts.Add(Ui.Get<string>(box, "msgbox_text"));
+                    Button[] buttons = box.Controls.OfType<Button>().ToArray();
+                    (buttons.FirstOrDefault(b => b.Text.Replace("&", "") == button) ?? buttons[0]).PerformClick();
+                }
+                else if (box.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm" && file != null)
+                {
+                    object dialog = Ui.Get<object>(box, "owner");
+                    Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                    Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
+                }
             }
         };
         timer.Start();

@@ -1,0 +1,154 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using easyDnc5;
+using Xunit;
+
+public class ItemWindowTests
+{
+    private const string program = "O1000\r\nG0 X1 Y2\r\nM30\r\n";
+    private static readonly string programFile = Path.Combine(Ui.Dir, "program.nc");
+
+    private static MainForm start(params string[] machine)
+    {
+        return start("Edition=0", machine);
+    }
+
+    private static MainForm start(string edition, string[] machine)
+    {
+        Ui.Clean();
+        Ui.WriteSettings("FirstStart=" + Ui.Today(0), edition, "Machine=Product 1|machine1.ini");
+        Ui.WriteMachine(0, machine);
+        return Ui.Start();
+    }
+
+    /// <summary>Start: the send view loads a program and sends it over the serial line.</summary>
+    private static string send(Machine machine, params string[] settings)
+    {
+        return send(machine, () => { }, settings);
+    }
+
+    private static string send(Machine machine, System.Action started, params string[] settings)
+    {
+        File.WriteAllText(programFile, program);
+        MainForm form = start(new[] { "PortName=" + machine.Pty, "BaudRate=4800" }.Concat(settings).ToArray());
+        ItemWindow window = Ui.OpenWindow(form, "startButton");
+        ctlSend view = Ui.View<ctlSend>(window);
+        Ui.Until(() => Ui.Get<RichTextBox>(view, "txtCnc").Text != string.Empty);
+        Ui.Click(view, "cmdAbort");
+        started();
+        Ui.Until(() => !AppState.nz[0].ax);
+        Ui.Pump(300);
+        form.Close();
+        return machine.Received;
+    }
+
+    [Fact]
+    public void StartSendsTheProgramWithLeaderAndTrailer()
+    {
+        using (new Answer("OK", programFile))
+        using (Machine machine = new Machine())
+        {
+            Assert.Equal("%\r\n" + program + "%\r\n", send(machine));
+        }
+    }
+
+    [Fact]
+    public void At9600TheLeaderIsPaddedWithNulsAndTheTrailerEndsInOne()
+    {
+        using (new Answer("OK", programFile))
+        using (Machine machine = new Machine())
+        {
+            Assert.Equal(new string('\0', 19) + "%\r\n" + program + "%\r\n\0", send(machine, "BaudRate=9600"));
+            Assert.Equal(0, AppState.nz[0].yj());
+        }
+    }
+
+    [Fact]
+    public void LeaderAndTrailerCodesAreSentAsCharacters()
+    {
+        using (new Answer("OK", programFile))
+        using (Machine machine = new Machine())
+        {
+            Assert.Equal("\u0012" + program + "\u0014", send(machine, "Leader=18", "Trailer=20"));
+        }
+    }
+
+    [Fact]
+    public void WithXonWaitTheSendingStartsAtTheMachinesXon()
+    {
+        using (new Answer("OK", programFile))
+        using (Machine machine = new Machine())
+        {
+            string received = send(machine, () =>
+            {
+                Ui.Pump(500);
+                Assert.Equal(string.Empty, machine.Received);
+                machine.Command("xon");
+            }, "XonXoff=3");
+            Assert.Equal("%\r\n" + program + "%\r\n", received);
+        }
+    }
+
+    [Fact]
+    public void StopShowsTheProgramTheMachineSendsAndSavesItAfterTheQuietTime()
+    {
+        string file = Path.Combine(Ui.Dir, "machine.nc");
+        string saved = Path.Combine(Ui.Dir, "saved.nc");
+        File.WriteAllText(file, "\u0011" + program.Replace("G0", "G\00") + "\u0013");
+        File.Delete(saved);
+        using (new Answer("OK", saved))
+        using (Machine machine = new Machine())
+        {
+            MainForm form = start("PortName=" + machine.Pty, "BaudRate=4800", "RxTimeout=1");
+            ItemWindow window = Ui.OpenWindow(form, "stopButton");
+            Assert.Equal(System.Drawing.Color.PaleGreen, AppState.nz[0].BackColor);
+            ctlReceive view = Ui.View<ctlReceive>(window);
+            machine.Command("send " + file);
+            Timer quiet = Ui.Get<Timer>(view, "timrName");
+            Ui.Until(() => quiet.Enabled);
+            Ui.Until(() => !quiet.Enabled);
+            Ui.Click(view, "btnSaveFile");
+            Assert.Equal(program.Replace("\r\n", "\n"), File.ReadAllText(saved).Replace("\r\n", "\n"));
+            form.Close();
+            Assert.Equal(System.Drawing.Color.White, AppState.nz[0].BackColor);
+        }
+    }
+
+    [Fact]
+    public void TerminateServesTheProgramTheMachineRequests()
+    {
+        File.WriteAllText(Path.Combine(Ui.Dir, "O1000.nc"), program);
+        using (new Answer())
+        using (Machine machine = new Machine())
+        {
+            MainForm form = start("Edition=1", new[] { "PortName=" + machine.Pty, "BaudRate=4800", "RxTimeout=1", "FileDir=" + Ui.Dir, "Countdown=1", "Kind=Product B" });
+            Ui.Until(() => form.MdiChildren.OfType<ItemWindow>().Any(window => window.Visible));
+            machine.Command("request O1000");
+            Ui.Until(() => machine.Received.EndsWith("%\r\n") && !AppState.nz[0].ax, 15000);
+            Assert.Equal("%\r\n" + program + "%\r\n", machine.Received);
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void ItemMenuEditsTheSettingsThatTheNextWindowUses()
+    {
+        using (new Answer())
+        {
+            MainForm form = start("PortName=" + Path.Combine(Ui.Dir, "none"), "BaudRate=4800");
+            Ui.ClickRow(0);
+            Ui.Click(form, "itemMenuButton");
+            Ui.Get<ToolStripMenuItem>(form, "openProductMenuItem").PerformClick();
+            Ui.Pump(200);
+            Form window = form.MdiChildren.OfType<ItemWindow>().Single(child => child.Visible);
+            AppState.iniEditor editor = Ui.View<AppState.iniEditor>(window);
+            TextBox text = Ui.Get<TextBox>(editor, "txtIni");
+            text.Text = text.Text.Replace("BaudRate=4800", "BaudRate=19200");
+            Ui.Click(editor, "btnSave");
+            window = Ui.OpenWindow(form, "stopButton");
+            Assert.Contains("19200", Ui.Get<Label>(Ui.View<ctlReceive>(window), "lblCommInfo").Text);
+            form.Close();
+        }
+    }
+}
