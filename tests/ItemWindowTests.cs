@@ -115,6 +115,15 @@ public class ItemWindowTests
         }
     }
 
+    /// <summary>The edition with Edition=1 opens a Product B machine's remote window a second after the start.</summary>
+    private static ItemWindow remote(Machine machine, out MainForm form)
+    {
+        form = start("Edition=1", new[] { "PortName=" + machine.Pty, "BaudRate=4800", "RxTimeout=1", "FileDir=" + Ui.Dir, "Countdown=1", "Kind=Product B" });
+        MainForm main = form;
+        Ui.Until(() => main.MdiChildren.OfType<ItemWindow>().Any(window => window.Visible));
+        return main.MdiChildren.OfType<ItemWindow>().Single(window => window.Visible);
+    }
+
     [Fact]
     public void TerminateServesTheProgramTheMachineRequests()
     {
@@ -122,11 +131,34 @@ public class ItemWindowTests
         using (new Answer())
         using (Machine machine = new Machine())
         {
-            MainForm form = start("Edition=1", new[] { "PortName=" + machine.Pty, "BaudRate=4800", "RxTimeout=1", "FileDir=" + Ui.Dir, "Countdown=1", "Kind=Product B" });
-            Ui.Until(() => form.MdiChildren.OfType<ItemWindow>().Any(window => window.Visible));
+            MainForm form;
+            remote(machine, out form);
             machine.Command("request O1000");
             Ui.Until(() => machine.Received.EndsWith("%\r\n") && !AppState.nz[0].ax, 15000);
             Assert.Equal("%\r\n" + program + "%\r\n", machine.Received);
+            form.Close();
+        }
+    }
+
+    [Fact]
+    public void RemoteModeTakesTheNameAfterTheKeyAndSetsAsideTextWithoutIt()
+    {
+        string file = Path.Combine(Ui.Dir, "machine.nc");
+        using (new Answer())
+        using (Machine machine = new Machine())
+        {
+            MainForm form;
+            ItemWindow window = remote(machine, out form);
+            RichTextBox text = Ui.Get<RichTextBox>(Ui.View<ctlReceive>(window), "rtbReceiveData");
+            File.WriteAllText(file, program);
+            machine.Command("send " + file);
+            Ui.Until(() => text.Text != string.Empty);
+            Ui.Until(() => text.Text == string.Empty);
+            Assert.Contains(window.Text.Substring(window.Text.IndexOf(" - ") + 3), window.getLogText());
+            File.WriteAllText(file, "LOAD A\r\n(o-12 x)\r\n");
+            machine.Command("send " + file);
+            Ui.Until(() => window.Controls.OfType<ctlSend>().Any());
+            Assert.StartsWith("[AO-12X] ", Ui.Get<ComboBox>(Ui.View<ctlSend>(window), "cmbFPath").Text);
             form.Close();
         }
     }
