@@ -39,6 +39,8 @@ public class ItemWindowTests
         started();
         Ui.Until(() => !AppState.nz[0].ax);
         Ui.Pump(300);
+        Ui.Click(view, "cmdOpenx");
+        Assert.False(window.Visible);
         form.Close();
         return machine.Received;
     }

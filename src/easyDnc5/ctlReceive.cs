@@ -226,7 +226,7 @@ namespace easyDnc5
                         strReceiveMessage = crxData._U8crxData[137];
                     }
                     this.rtbReceiveData.Clear();
-                    // The parent form may not be a ItemWindow; a failed cast is ignored so the save
+                    // The parent form may not be an ItemWindow; a failed cast is ignored so the save
                     // result is not lost to an exception.
                     try
                     {
