@@ -56,6 +56,24 @@ public class ItemWindowTests
     }
 
     [Fact]
+    public void PickingTheLoadedFileFromThePathListLoadsItAgain()
+    {
+        File.WriteAllText(programFile, program);
+        using (new Answer("OK", programFile))
+        {
+            MainForm form = start("PortName=" + Path.Combine(Ui.Dir, "none"), "BaudRate=4800");
+            ctlSend view = Ui.View<ctlSend>(Ui.OpenWindow(form, "startButton"));
+            RichTextBox text = Ui.Get<RichTextBox>(view, "txtCnc");
+            Ui.Until(() => text.Text != string.Empty);
+            string loaded = text.Text;
+            text.Text = string.Empty;
+            Ui.Call(view, "cmbFPath_SelectionChangeCommitted", null, System.EventArgs.Empty);
+            Assert.Equal(loaded, text.Text);
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void At9600TheLeaderIsPaddedWithNulsAndTheTrailerEndsInOne()
     {
         using (new Answer("OK", programFile))

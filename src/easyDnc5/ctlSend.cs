@@ -1468,7 +1468,7 @@ namespace easyDnc5
         private string GetSelectedPath()
         {
             string text = string.Empty;
-            int num = this.cmbFPath.Text.IndexOf(']');
+            int num = this.cmbFPath.Text.IndexOf(this.cmbFPath.Text.StartsWith("[") ? ']' : '[');
             text = this.cmbFPath.Text.Substring(num + 1).Trim();
             string result = text;
             return result;
