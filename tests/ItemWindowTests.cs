@@ -136,9 +136,9 @@ public class ItemWindowTests
     }
 
     /// <summary>The edition with Edition=1 opens a Product B machine's remote window a second after the start.</summary>
-    private static ItemWindow remote(Machine machine, out MainForm form)
+    private static ItemWindow remote(Machine machine, out MainForm form, string autoStop = "AutoStop=0")
     {
-        form = start("Edition=1", new[] { "PortName=" + machine.Pty, "BaudRate=4800", "RxTimeout=1", "FileDir=" + Ui.Dir, "Countdown=1", "Kind=Product B" });
+        form = start("Edition=1", new[] { "PortName=" + machine.Pty, "BaudRate=4800", "RxTimeout=1", "FileDir=" + Ui.Dir, "Countdown=1", "Kind=Product B", autoStop });
         MainForm main = form;
         Ui.Until(() => main.MdiChildren.OfType<ItemWindow>().Any(window => window.Visible));
         return main.MdiChildren.OfType<ItemWindow>().Single(window => window.Visible);
@@ -152,10 +152,13 @@ public class ItemWindowTests
         using (Machine machine = new Machine())
         {
             MainForm form;
-            remote(machine, out form);
+            ItemWindow window = remote(machine, out form, "AutoStop=1");
             machine.Command("request O1000");
             Ui.Until(() => machine.Received.EndsWith("%\r\n") && !AppState.nz[0].ax, 15000);
             Assert.Equal("%\r\n" + program + "%\r\n", machine.Received);
+            // The automatic stop is due a second after the trailer, when the send view is gone.
+            Ui.Pump(1500);
+            Assert.True(window.Visible);
             form.Close();
         }
     }

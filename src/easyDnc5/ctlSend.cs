@@ -1316,6 +1316,7 @@ namespace easyDnc5
                 {
                 }
                 this.Parent.Controls.Remove(this);
+                base.Dispose();
             }
             else
             {
