@@ -1159,6 +1159,7 @@ namespace easyDnc5
 
         private void ShowMessage(string s, string t, int buttons)
         {
+            this.cmdNo.Visible = true;
             switch (buttons)
             {
                 case 1:
