@@ -608,6 +608,7 @@ namespace easyDnc5
                     path
                 });
                 this.cmbFPath.Enabled = false;
+                this.Label8.Text = "Starting in:";
                 try
                 {
                     this.LoadFile(path);
@@ -635,7 +636,6 @@ namespace easyDnc5
                 this.countdown = this.settings.bu - this.settings.bt;
                 this.prop10sec.Enabled = true;
                 this.pnl10sec.Left = 0;
-                this.Label8.Text = "Starting in:";
                 this.pnl10sec.Visible = true;
             }
             else
