@@ -86,8 +86,9 @@ namespace easyDnc5
             if (dlgSave.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 this.rtbReceiveData.SaveFile(dlgSave.FileName, System.Windows.Forms.RichTextBoxStreamType.PlainText);
+                this.txtFileSavePath.Text = dlgSave.FileName;
             }
-            this.txtFileSavePath.Text = dlgSave.FileName;
+            dlgSave.Dispose();
         }
 
         public void resizeEnd_Event(object sender, EventArgs e)

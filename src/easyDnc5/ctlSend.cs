@@ -733,6 +733,7 @@ namespace easyDnc5
                 this.cmbFPath.SelectedIndex = 0;
                 this.SetEditing(true);
             }
+            openFileDialog.Dispose();
         }
 
         private void LoadFile(string s)
@@ -803,6 +804,7 @@ namespace easyDnc5
                 this.cmbFPath.SelectedIndex = 0;
                 this.SetEditing(true);
             }
+            saveFileDialog.Dispose();
         }
 
         private void SendText(string s)
