@@ -341,9 +341,9 @@ namespace easyDnc5
 
         private void pnlLog_MouseDown(object sender, MouseEventArgs e)
         {
-            // Dragging starts only when the press is in the top 25 pixels of this control, and the
+            // Dragging starts only when the press is in the top 25 pixels of the panel, and the
             // offset keeps the panel from jumping under the cursor.
-            if (this.PointToClient(Control.MousePosition).Y <= 25)
+            if (e.Y <= 25)
             {
                 Tran_Move_X = this.PointToClient(Control.MousePosition).X - this.pnlLog.Left;
                 Start_Move_Flag = true;
