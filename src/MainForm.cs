@@ -109,7 +109,7 @@ public sealed class MainForm : Form
             else
             {
                 top -= 49;
-                height += 48;
+                height += 49;
             }
         }
         if (scrollDownButton.Visible)
