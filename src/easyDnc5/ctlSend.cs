@@ -1399,12 +1399,23 @@ namespace easyDnc5
                 }
                 catch
                 {
+                    // A write cut short by Stop's DiscardOutBuffer is no failure; any other is
+                    // shown when the worker completes.
+                    if (this.TxState != 5)
+                    {
+                        throw;
+                    }
                 }
             }
         }
 
         private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.TxState = 5;
+                ((ItemWindow)this.ParentForm).hz("*** " + e.Error.Message, true);
+            }
             bool flag = this.cmbOpts.SelectedIndex == 2;
             if (flag)
             {
