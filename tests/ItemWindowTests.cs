@@ -58,8 +58,9 @@ public class ItemWindowTests
     [Fact]
     public void PickingTheLoadedFileFromThePathListLoadsItAgain()
     {
-        File.WriteAllText(programFile, program);
-        using (new Answer("OK", programFile))
+        string file = Path.Combine(Ui.Dir, "program[2].nc");
+        File.WriteAllText(file, program);
+        using (new Answer("OK", file))
         {
             MainForm form = start("PortName=" + Path.Combine(Ui.Dir, "none"), "BaudRate=4800");
             ctlSend view = Ui.View<ctlSend>(Ui.OpenWindow(form, "startButton"));

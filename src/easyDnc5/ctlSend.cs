@@ -1483,7 +1483,7 @@ namespace easyDnc5
         private string GetSelectedPath()
         {
             string text = string.Empty;
-            int num = this.cmbFPath.Text.IndexOf(this.cmbFPath.Text.StartsWith("[") ? ']' : '[');
+            int num = this.cmbFPath.Text.StartsWith("[") ? this.cmbFPath.Text.IndexOf(']') : this.cmbFPath.Text.IndexOf('[', Math.Max(0, this.cmbFPath.Text.IndexOf("\"  [")));
             text = this.cmbFPath.Text.Substring(num + 1).Trim();
             string result = text;
             return result;
