@@ -56,7 +56,7 @@ public sealed class MainForm : Form
     }
     private int selectedIndex = 0;
     /// <summary>
-    /// Kept index-aligned with AppState.nz: entry i owns itemWindows[i]. Every add and remove
+    /// Kept index-aligned with AppState.machines: entry i owns itemWindows[i]. Every add and remove
     /// changes both lists at the same index, and LayoutItems then renumbers the entries.
     /// </summary>
     private List<ItemWindow> itemWindows = new List<ItemWindow>();
@@ -71,7 +71,7 @@ public sealed class MainForm : Form
     /// <summary>
     /// The viewport normally starts 132 px below the splitter top, under the logo. When the up
     /// button shows, the logo hides and the viewport moves up by 65 px. The shift is 49 px once
-    /// Load has cleared AppState.no for a DpiX above 100. A visible down button takes its own
+    /// Load has cleared AppState.normalDpi for a DpiX above 100. A visible down button takes its own
     /// height off the bottom. A 415 px splitter at 0 gives top 132 and height 283, or 67 and 348
     /// with the larger shift.
     /// </summary>
@@ -101,7 +101,7 @@ public sealed class MainForm : Form
         scrollUpButton.Enabled = true;
         if (scrollUpButton.Visible)
         {
-            if (AppState.no)
+            if (AppState.normalDpi)
             {
                 top -= 65;
                 height += 65;
@@ -163,8 +163,8 @@ public sealed class MainForm : Form
     }
     private void MainForm_Load(object sender, EventArgs e)
     {
-        Width = AppState.np;
-        Height = AppState.nq;
+        Width = AppState.windowWidth;
+        Height = AppState.windowHeight;
         backgroundPanel.Left = sideSplitter.Right + 2;
         backgroundPanel.Width = ClientSize.Width - backgroundPanel.Left - 2;
         backgroundPanel.Height = ClientSize.Height - 4;
@@ -182,18 +182,18 @@ public sealed class MainForm : Form
         {
             if ((int)graphics.DpiX > 100)
             {
-                AppState.no = false;
+                AppState.normalDpi = false;
             }
         }
 
-        AppState.nw = this;
-        AppState.yu();
+        AppState.mainForm = this;
+        AppState.load();
 
         int index;
-        for (index = 0; index < AppState.nz.Count; index++)
+        for (index = 0; index < AppState.machines.Count; index++)
         {
-            itemsPanel.Controls.Add(AppState.nz[index]);
-            itemWindows.Add(new ItemWindow(AppState.nz[index]));
+            itemsPanel.Controls.Add(AppState.machines[index]);
+            itemWindows.Add(new ItemWindow(AppState.machines[index]));
         }
         LayoutItems();
         ToolStrip toolStrip = new ToolStrip();
@@ -213,7 +213,7 @@ public sealed class MainForm : Form
         }
         // With no entries, one is added at once. addItemButton_Click does nothing while
         // AppState.nu is below 1.
-        if (AppState.nz.Count < 1)
+        if (AppState.machines.Count < 1)
         {
             addItemButton_Click(null, null);
         }
@@ -237,10 +237,10 @@ public sealed class MainForm : Form
     private void LayoutItems()
     {
         int index;
-        for (index = 0; index < AppState.nz.Count; index++)
+        for (index = 0; index < AppState.machines.Count; index++)
         {
-            AppState.nz[index].Top = index * 80;
-            AppState.nz[index].ci(index);
+            AppState.machines[index].Top = index * 80;
+            AppState.machines[index].ci(index);
         }
         itemsPanel.Height = index * 80 + 32;
         addItemButton.Visible = true;
@@ -253,11 +253,11 @@ public sealed class MainForm : Form
     /// </summary>
     private void OpenItemWindow(int index, int mode)
     {
-        AppState.nm = ClientSize.Width - sideSplitter.Width - 5;
-        AppState.nn = ClientSize.Height - 5;
+        AppState.childAreaWidth = ClientSize.Width - sideSplitter.Width - 5;
+        AppState.childAreaHeight = ClientSize.Height - 5;
         itemWindows[index].Close();
         itemWindows[index].Dispose();
-        itemWindows[index] = new ItemWindow(AppState.nz[index]);
+        itemWindows[index] = new ItemWindow(AppState.machines[index]);
         itemWindows[index].hz(mode);
         itemWindows[index].MdiParent = this;
         itemWindows[index].Show();
@@ -287,14 +287,14 @@ public sealed class MainForm : Form
         // set blocks it.
         if (AppState.nj)
         {
-            if (AppState.nz[index].ax)
+            if (AppState.machines[index].ax)
             {
                 showMenu = false;
             }
         }
         else
         {
-            foreach (ItemPanel item in AppState.nz)
+            foreach (ItemPanel item in AppState.machines)
             {
                 if (item.ax)
                 {
@@ -329,7 +329,7 @@ public sealed class MainForm : Form
             actionPanel.Top = cursor.Y - 45;
             // Terminate is offered only when AppState.nj is set and the entry's br is not "Product
             // A". Its cover is placed again here so it animates each time.
-            if (AppState.nz[index].br == @"Product A" || !AppState.nj)
+            if (AppState.machines[index].br == @"Product A" || !AppState.nj)
             {
                 actionPanel.Height = stopButton.Bottom + 3;
                 terminateButton.Visible = false;
@@ -369,17 +369,17 @@ public sealed class MainForm : Form
     public void HighlightItem(int index)
     {
         int current;
-        for (current = 0; current < AppState.nz.Count; current++)
+        for (current = 0; current < AppState.machines.Count; current++)
         {
-            AppState.nz[current].BorderStyle = BorderStyle.None;
+            AppState.machines[current].BorderStyle = BorderStyle.None;
         }
-        AppState.nz[index].BorderStyle = BorderStyle.Fixed3D;
-        AppState.nz[index].BringToFront();
+        AppState.machines[index].BorderStyle = BorderStyle.Fixed3D;
+        AppState.machines[index].BringToFront();
         selectedIndex = index;
     }
     public void StartItem(int index)
     {
-        AppState.nz[index].cj(1);
+        AppState.machines[index].cj(1);
     }
     public void HandleItemVisibilityChanged(object sender, EventArgs e)
     {
@@ -395,14 +395,14 @@ public sealed class MainForm : Form
             return;
         }
         addItemButton.Visible = false;
-        int index = AppState.nz.Count;
-        AppState.nz.Add(new ItemPanel());
-        AppState.nz[index].ci(index);
-        AppState.nz[index].ci("Product " + (index + 1));
-        itemsPanel.Controls.Add(AppState.nz[index]);
-        itemWindows.Add(new ItemWindow(AppState.nz[index]));
+        int index = AppState.machines.Count;
+        AppState.machines.Add(new ItemPanel());
+        AppState.machines[index].ci(index);
+        AppState.machines[index].ci("Product " + (index + 1));
+        itemsPanel.Controls.Add(AppState.machines[index]);
+        itemWindows.Add(new ItemWindow(AppState.machines[index]));
         LayoutItems();
-        AppState.yz();
+        AppState.saveMachines();
     }
     private void MainForm_ResizeEnd(object sender, EventArgs e)
     {
@@ -412,8 +412,8 @@ public sealed class MainForm : Form
         // size Load restores.
         if (WindowState == System.Windows.Forms.FormWindowState.Normal)
         {
-            AppState.nq = Height;
-            AppState.np = Width;
+            AppState.windowHeight = Height;
+            AppState.windowWidth = Width;
         }
     }
     private void startButton_Click(object sender, EventArgs e)
@@ -503,8 +503,8 @@ public sealed class MainForm : Form
     private void aboutButton_Click(object sender, EventArgs e)
     {
         backgroundPanel.Visible = false;
-        AppState.nm = ClientSize.Width - sideSplitter.Width - 5;
-        AppState.nn = ClientSize.Height - 5;
+        AppState.childAreaWidth = ClientSize.Width - sideSplitter.Width - 5;
+        AppState.childAreaHeight = ClientSize.Height - 5;
         // At most one about window exists; an open one is brought forward instead.
         foreach (Form child in MdiChildren)
         {
@@ -521,10 +521,10 @@ public sealed class MainForm : Form
     }
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
-        // Children are closed and pending messages processed before AppState.yq() runs.
+        // Children are closed and pending messages processed before AppState.saveOnExit() runs.
         closeAllButton_Click(null, null);
         Application.DoEvents();
-        AppState.yq();
+        AppState.saveOnExit();
     }
     /// <summary>
     /// Animates a button into view. Its cover shrinks 10 px per step toward its centre, then the
@@ -555,7 +555,7 @@ public sealed class MainForm : Form
         {
             cover.Height -= step;
             cover.Top += halfStep;
-            AppState.ob(10);
+            AppState.wait(10);
         }
         cover.Visible = false;
         int fullHeight, fullTop;
@@ -572,7 +572,7 @@ public sealed class MainForm : Form
             {
                 button.Top -= halfStep;
             }
-            AppState.ob(10);
+            AppState.wait(10);
         }
         // The growth loop overshoots, so top and height are reset to the saved values. A 74 px
         // button goes 1, 11, ... 71, 81.
@@ -584,7 +584,7 @@ public sealed class MainForm : Form
         animationTimer.Enabled = false;
         RevealButton(startButton);
         RevealButton(stopButton);
-        if (AppState.nz[selectedIndex].br == @"Product B")
+        if (AppState.machines[selectedIndex].br == @"Product B")
         {
             RevealButton(terminateButton);
         }
@@ -617,12 +617,12 @@ public sealed class MainForm : Form
         }
         // Both lists drop the same index so they stay aligned. LayoutItems then renumbers the
         // remaining entries.
-        AppState.nz[selectedIndex].Dispose();
-        AppState.nz.RemoveAt(selectedIndex);
+        AppState.machines[selectedIndex].Dispose();
+        AppState.machines.RemoveAt(selectedIndex);
         itemWindows[selectedIndex].Dispose();
         itemWindows.RemoveAt(selectedIndex);
         LayoutItems();
-        AppState.yz();
+        AppState.saveMachines();
     }
     private void itemContextMenu_Closed(object sender, ToolStripDropDownClosedEventArgs e)
     {
@@ -634,9 +634,9 @@ public sealed class MainForm : Form
         // serves as the loop counter and is restored afterwards.
         autoStartTimer.Enabled = false;
         int previous = selectedIndex;
-        for (selectedIndex = 0; selectedIndex < AppState.nz.Count; selectedIndex++)
+        for (selectedIndex = 0; selectedIndex < AppState.machines.Count; selectedIndex++)
         {
-            if (AppState.nz[selectedIndex].bs == @"Product B")
+            if (AppState.machines[selectedIndex].bs == @"Product B")
             {
                 OpenItemWindow(selectedIndex, 3);
             }

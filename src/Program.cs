@@ -8,7 +8,7 @@ public static class Program
     public static void Main()
     {
         Application.EnableVisualStyles();
-        AppState.yu();
+        AppState.load();
         Application.Run(new MainForm());
     }
 }

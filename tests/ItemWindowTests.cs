@@ -37,7 +37,7 @@ public class ItemWindowTests
         Ui.Until(() => Ui.Get<RichTextBox>(view, "txtCnc").Text != string.Empty);
         Ui.Click(view, "cmdAbort");
         started();
-        Ui.Until(() => !AppState.nz[0].ax);
+        Ui.Until(() => !AppState.machines[0].ax);
         Ui.Pump(300);
         Ui.Click(view, "cmdOpenx");
         Assert.False(window.Visible);
@@ -81,7 +81,7 @@ public class ItemWindowTests
         using (Machine machine = new Machine())
         {
             Assert.Equal(new string('\0', 19) + "%\r\n" + program + "%\r\n\0", send(machine, "BaudRate=9600"));
-            Assert.Equal(0, AppState.nz[0].yj());
+            Assert.Equal(0, AppState.machines[0].yj());
         }
     }
 
@@ -123,7 +123,7 @@ public class ItemWindowTests
         {
             MainForm form = start("PortName=" + machine.Pty, "BaudRate=4800", "RxTimeout=1");
             ItemWindow window = Ui.OpenWindow(form, "stopButton");
-            Assert.Equal(System.Drawing.Color.PaleGreen, AppState.nz[0].BackColor);
+            Assert.Equal(System.Drawing.Color.PaleGreen, AppState.machines[0].BackColor);
             ctlReceive view = Ui.View<ctlReceive>(window);
             machine.Command("send " + file);
             Timer quiet = Ui.Get<Timer>(view, "timrName");
@@ -132,7 +132,7 @@ public class ItemWindowTests
             Ui.Click(view, "btnSaveFile");
             Assert.Equal(program.Replace("\r\n", "\n"), File.ReadAllText(saved).Replace("\r\n", "\n"));
             form.Close();
-            Assert.Equal(System.Drawing.Color.White, AppState.nz[0].BackColor);
+            Assert.Equal(System.Drawing.Color.White, AppState.machines[0].BackColor);
         }
     }
 
@@ -155,7 +155,7 @@ public class ItemWindowTests
             MainForm form;
             ItemWindow window = remote(machine, out form, "AutoStop=1");
             machine.Command("request O1000");
-            Ui.Until(() => machine.Received.EndsWith("%\r\n") && !AppState.nz[0].ax, 15000);
+            Ui.Until(() => machine.Received.EndsWith("%\r\n") && !AppState.machines[0].ax, 15000);
             Assert.Equal("%\r\n" + program + "%\r\n", machine.Received);
             // The automatic stop is due a second after the trailer, when the send view is gone.
             Ui.Pump(1500);

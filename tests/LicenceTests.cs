@@ -45,7 +45,7 @@ public class LicenceTests
         {
             MainForm form = start(-31);
             Ui.Click(form, "addItemButton");
-            Assert.Single(AppState.nz);
+            Assert.Single(AppState.machines);
             Ui.ClickRow(0);
             Assert.False(Ui.Get<Panel>(form, "actionPanel").Visible);
             form.Close();

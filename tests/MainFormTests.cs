@@ -14,10 +14,10 @@ public class MainFormTests
         using (Answer answer = new Answer())
         {
             MainForm form = Ui.Start();
-            Assert.Equal(new[] { "Product 1" }, AppState.nz.Select(item => item.Text));
+            Assert.Equal(new[] { "Product 1" }, AppState.machines.Select(item => item.Text));
             Assert.Contains(form.MdiChildren, child => child is frmAbout);
             Assert.Contains(answer.Texts, text => text.Contains("30"));
-            Assert.True(File.Exists(AppState.nz[0].getCfgPath()));
+            Assert.True(File.Exists(AppState.machines[0].getCfgPath()));
             form.Close();
         }
     }
@@ -32,8 +32,8 @@ public class MainFormTests
             Ui.Click(form, "addItemButton");
             form.Close();
             form = Ui.Start();
-            Assert.Equal(new[] { "Product 1", "Product 2" }, AppState.nz.Select(item => item.Text));
-            Assert.NotEqual(AppState.nz[0].getCfgPath(), AppState.nz[1].getCfgPath());
+            Assert.Equal(new[] { "Product 1", "Product 2" }, AppState.machines.Select(item => item.Text));
+            Assert.NotEqual(AppState.machines[0].getCfgPath(), AppState.machines[1].getCfgPath());
             form.Close();
         }
     }
@@ -48,8 +48,8 @@ public class MainFormTests
             Ui.Click(form, "addItemButton");
             Ui.ClickRow(0);
             Ui.Get<ToolStripMenuItem>(form, "removeProductMenuItem").PerformClick();
-            Assert.Equal(new[] { "Product 2" }, AppState.nz.Select(item => item.Text));
-            Assert.Equal(0, AppState.nz[0].ci());
+            Assert.Equal(new[] { "Product 2" }, AppState.machines.Select(item => item.Text));
+            Assert.Equal(0, AppState.machines[0].ci());
             Assert.Single(File.ReadAllLines(Ui.SettingsFile), line => line.StartsWith("Machine="));
             form.Close();
         }

@@ -25,8 +25,8 @@ internal static class Ui
 
     public static MainForm Start()
     {
-        AppState.nw = null;
-        AppState.yu();
+        AppState.mainForm = null;
+        AppState.load();
         MainForm form = new MainForm();
         form.Show();
         Pump(300);
@@ -35,7 +35,7 @@ internal static class Ui
 
     public static void Pump(int ms)
     {
-        AppState.ob(ms);
+        AppState.wait(ms);
     }
 
     public static void Until(Func<bool> done, int ms = 10000)
@@ -73,7 +73,7 @@ internal static class Ui
     /// <summary>A click on the machine's row, which opens its action panel.</summary>
     public static void ClickRow(int index)
     {
-        Call(AppState.nz[index], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        Call(AppState.machines[index], "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
     }
 
     public static void WriteSettings(params string[] lines)

@@ -14,21 +14,21 @@ namespace easyDnc5
     /// </summary>
     public static partial class AppState
     {
-        public static MainForm nw;
-        public static List<ItemPanel> nz = new List<ItemPanel>();
-        public static int np;
-        public static int nq;
+        public static MainForm mainForm;
+        public static List<ItemPanel> machines = new List<ItemPanel>();
+        public static int windowWidth;
+        public static int windowHeight;
         public static bool nj;
         public static string nt = string.Empty;
         public static int nv;
         public static int nu;
         public static string nl = string.Empty;
         public static string nr = string.Empty;
-        public static int nm;
-        public static int nn;
-        public static bool no = true;
+        public static int childAreaWidth;
+        public static int childAreaHeight;
+        public static bool normalDpi = true;
         public static bool boNetRun = false;
-        public static string lpstrM = "0123456789.-_/\\:";
+        public static string requestNameChars = "0123456789.-_/\\:";
         public static string[] XonXoffItem = { "No XON/XOFF", "XON/XOFF", "XON/XOFF on receive", "Wait for XON" };
 
         private const int trialDays = 30;
@@ -50,20 +50,20 @@ namespace easyDnc5
         /// from the main window's Load. The first start's date is stored at once, and nu is the
         /// number of trial days left since then; a first start dated after today leaves none.
         /// </summary>
-        public static void yu()
+        public static void load()
         {
-            if (nw != null)
+            if (mainForm != null)
             {
-                nl = nw.Text;
-                nr = nw.Text;
+                nl = mainForm.Text;
+                nr = mainForm.Text;
             }
-            np = 744;
-            nq = 454;
+            windowWidth = 744;
+            windowHeight = 454;
             nj = false;
             nt = string.Empty;
             nv = 0;
             firstStart = DateTime.MinValue;
-            nz.Clear();
+            machines.Clear();
             if (File.Exists(settingsPath()))
             {
                 foreach (string line in File.ReadAllLines(settingsPath()))
@@ -77,10 +77,10 @@ namespace easyDnc5
                     switch (line.Substring(0, split).Trim())
                     {
                         case "Width":
-                            np = ob(value);
+                            windowWidth = ob(value);
                             break;
                         case "Height":
-                            nq = ob(value);
+                            windowHeight = ob(value);
                             break;
                         case "Edition":
                             nj = value == "1";
@@ -99,7 +99,7 @@ namespace easyDnc5
                             ItemPanel item = new ItemPanel();
                             item.ci(value.Substring(0, Math.Max(file, 0)));
                             item.cfgPath = Path.Combine(folder(), value.Substring(file + 1));
-                            nz.Add(item);
+                            machines.Add(item);
                             break;
                     }
                 }
@@ -114,9 +114,9 @@ namespace easyDnc5
         }
 
         /// <summary>Saves the machine list; a new entry first gets its own settings file with defaults.</summary>
-        public static void yz()
+        public static void saveMachines()
         {
-            foreach (ItemPanel item in nz)
+            foreach (ItemPanel item in machines)
             {
                 if (item.cfgPath == null)
                 {
@@ -127,9 +127,9 @@ namespace easyDnc5
             save();
         }
 
-        public static void yq()
+        public static void saveOnExit()
         {
-            yz();
+            saveMachines();
         }
 
         private static string newCfgPath()
@@ -137,7 +137,7 @@ namespace easyDnc5
             for (int i = 1; ; i++)
             {
                 string path = Path.Combine(folder(), "machine" + i + ".ini");
-                if (!File.Exists(path) && !nz.Exists(item => item.cfgPath == path))
+                if (!File.Exists(path) && !machines.Exists(item => item.cfgPath == path))
                 {
                     return path;
                 }
@@ -147,13 +147,13 @@ namespace easyDnc5
         private static void save()
         {
             List<string> lines = new List<string>();
-            lines.Add("Width=" + np);
-            lines.Add("Height=" + nq);
+            lines.Add("Width=" + windowWidth);
+            lines.Add("Height=" + windowHeight);
             lines.Add("Edition=" + (nj ? "1" : "0"));
             lines.Add("Key=" + nt);
             lines.Add("Activations=" + nv);
             lines.Add("FirstStart=" + firstStart.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            foreach (ItemPanel item in nz)
+            foreach (ItemPanel item in machines)
             {
                 string file = item.cfgPath;
                 if (Path.GetDirectoryName(file) == folder())
@@ -205,7 +205,7 @@ namespace easyDnc5
         }
 
         /// <summary>Waits the given milliseconds while the window keeps handling its events.</summary>
-        public static void ob(int ms)
+        public static void wait(int ms)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < ms)
@@ -215,7 +215,7 @@ namespace easyDnc5
             }
         }
 
-        public static Version ob()
+        public static Version version()
         {
             return typeof(AppState).Assembly.GetName().Version;
         }
@@ -226,7 +226,7 @@ namespace easyDnc5
             return int.TryParse(text, out value) ? value : 0;
         }
 
-        public static void za(bool busy)
+        public static void setWaitCursor(bool busy)
         {
             Cursor.Current = busy ? Cursors.WaitCursor : Cursors.Default;
         }

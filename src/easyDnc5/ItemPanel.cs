@@ -70,7 +70,7 @@ namespace easyDnc5
 
         private void item_MouseClick(object sender, MouseEventArgs e)
         {
-            AppState.nw.ShowItemMenu(this, e);
+            AppState.mainForm.ShowItemMenu(this, e);
         }
 
         public void ci(int index)

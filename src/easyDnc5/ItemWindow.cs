@@ -37,8 +37,8 @@ namespace easyDnc5
         {
             Left = 0;
             Top = 0;
-            Width = AppState.nm;
-            Height = AppState.nn;
+            Width = AppState.childAreaWidth;
+            Height = AppState.childAreaHeight;
             Control view;
             if (mode == 4)
             {
@@ -83,7 +83,7 @@ namespace easyDnc5
                     port.Open();
                     clsSerialize.readLoop(port.BaseStream, rxData);
                 }
-                AppState.nw.StartItem(panel.ci());
+                AppState.mainForm.StartItem(panel.ci());
             }
             catch (Exception ex)
             {

@@ -155,7 +155,7 @@ namespace easyDnc5
                 // Scanning starts inside a valid span, characters are kept while they are in
                 // gCodeData or are letters, and letters are upper-cased; a '(' reopens a span,
                 // while ')' or a line break closes it.
-                String gCodeData = AppState.lpstrM;   //define valid GCode characters (and lower case)
+                String gCodeData = AppState.requestNameChars;   //define valid GCode characters (and lower case)
                 Boolean boFoundValidGCode = false;
                 int jsTemp = this.rtbReceiveData.Text.IndexOf(this.ucCtlObj.RemoRequestKey);
                 if (jsTemp > -1)

@@ -741,7 +741,7 @@ namespace easyDnc5
             StreamReader streamReader = null;
             try
             {
-                AppState.za(true);
+                AppState.setWaitCursor(true);
                 streamReader = new StreamReader(s, Encoding.GetEncoding(1252));
                 char[] array = new char[1000];
                 int count = streamReader.Read(array, 0, array.Length);
@@ -771,7 +771,7 @@ namespace easyDnc5
             {
             }
             streamReader.Close();
-            AppState.za(false);
+            AppState.setWaitCursor(false);
         }
 
         private void cmdSave_Click(object sender, EventArgs e)
@@ -1627,7 +1627,7 @@ namespace easyDnc5
 
         private void cmdOpenx_Click(object sender, EventArgs e)
         {
-            AppState.nw.CloseChild(this.settings.ci());
+            AppState.mainForm.CloseChild(this.settings.ci());
         }
 
         public void sockSendNextLine()

@@ -36,11 +36,11 @@ namespace easyDnc5
          lblProductName.Text = AppState.nr;
          System.Windows.Forms.Label versionLabel = lblVersion;
          object[] versionParts = new object[5];
-         versionParts[0] = AppState.ob().Major;
+         versionParts[0] = AppState.version().Major;
          versionParts[1] = crxData.GetString(-1636940123);
-         versionParts[2] = AppState.ob().Minor;
+         versionParts[2] = AppState.version().Minor;
          versionParts[3] = crxData.GetString(-1636940123);
-         versionParts[4] = AppState.ob().Build;
+         versionParts[4] = AppState.version().Build;
          versionLabel.Text = string.Concat(versionParts);
          // The suffix depends only on the major version of the running CLR.
          if (System.Environment.Version.Major == 4)
@@ -167,9 +167,9 @@ namespace easyDnc5
       }
       private void frmAbout_Load(object e, System.EventArgs s)
       {
-         // When embedded, the form fills the area AppState.nm by AppState.nn and centres the
-         // panel. For example, a width of 1024 and a panel width of 385 give a Left of 512 - 192 =
-         // 320.
+         // When embedded, the form fills the area AppState.childAreaWidth by
+         // AppState.childAreaHeight and centres the panel. For example, a width of 1024 and a panel
+         // width of 385 give a Left of 512 - 192 = 320.
          if (!AppState.nj)
          {
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
@@ -177,8 +177,8 @@ namespace easyDnc5
             this.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             this.Left = 0;
             this.Top = 0;
-            this.Height = AppState.nn;
-            this.Width = AppState.nm;
+            this.Height = AppState.childAreaHeight;
+            this.Width = AppState.childAreaWidth;
             this.pnlLicenseCheck.Left = this.Width / 2 - this.pnlLicenseCheck.Width / 2;
             this.pnlLicenseCheck.Top = this.Height / 2 - this.pnlLicenseCheck.Height / 2;
          }
