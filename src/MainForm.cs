@@ -230,9 +230,9 @@ public sealed class MainForm : Form
         }
     }
     /// <summary>
-    /// Stacks the entries in 80 px rows and passes each its position through ci(index). The extra
-    /// 32 px holds the add button, which is anchored to the panel's bottom. Three entries give a
-    /// 272 px panel with the button below the last row.
+    /// Stacks the entries in 80 px rows and passes each its position through setIndex(index). The
+    /// extra 32 px holds the add button, which is anchored to the panel's bottom. Three entries
+    /// give a 272 px panel with the button below the last row.
     /// </summary>
     private void LayoutItems()
     {
@@ -240,7 +240,7 @@ public sealed class MainForm : Form
         for (index = 0; index < AppState.machines.Count; index++)
         {
             AppState.machines[index].Top = index * 80;
-            AppState.machines[index].ci(index);
+            AppState.machines[index].setIndex(index);
         }
         itemsPanel.Height = index * 80 + 32;
         addItemButton.Visible = true;
@@ -271,7 +271,7 @@ public sealed class MainForm : Form
     public void ShowItemMenu(object sender, MouseEventArgs e)
     {
         bool showMenu = true;
-        int index = ((ItemPanel)(sender)).ci();
+        int index = ((ItemPanel)(sender)).getIndex();
         if (index == selectedIndex && actionPanel.Visible)
         {
             actionPanel.Visible = false;
@@ -283,11 +283,11 @@ public sealed class MainForm : Form
         {
             return;
         }
-        // With AppState.nj set, only this entry's ax blocks the menu. Otherwise any entry with ax
-        // set blocks it.
+        // With AppState.nj set, only this entry's busy flag blocks the menu. Otherwise any busy
+        // entry blocks it.
         if (AppState.nj)
         {
-            if (AppState.machines[index].ax)
+            if (AppState.machines[index].busy)
             {
                 showMenu = false;
             }
@@ -296,7 +296,7 @@ public sealed class MainForm : Form
         {
             foreach (ItemPanel item in AppState.machines)
             {
-                if (item.ax)
+                if (item.busy)
                 {
                     showMenu = false;
                 }
@@ -327,9 +327,9 @@ public sealed class MainForm : Form
             Point cursor = PointToClient(MousePosition);
             actionPanel.Left = 80;
             actionPanel.Top = cursor.Y - 45;
-            // Terminate is offered only when AppState.nj is set and the entry's br is not "Product
+            // Terminate is offered only when AppState.nj is set and the entry's Kind is not "Product
             // A". Its cover is placed again here so it animates each time.
-            if (AppState.machines[index].br == @"Product A" || !AppState.nj)
+            if (AppState.machines[index].Kind == @"Product A" || !AppState.nj)
             {
                 actionPanel.Height = stopButton.Bottom + 3;
                 terminateButton.Visible = false;
@@ -379,11 +379,11 @@ public sealed class MainForm : Form
     }
     public void StartItem(int index)
     {
-        AppState.machines[index].cj(1);
+        AppState.machines[index].setState(1);
     }
     public void HandleItemVisibilityChanged(object sender, EventArgs e)
     {
-        int index = ((ItemPanel)(sender)).ci();
+        int index = ((ItemPanel)(sender)).getIndex();
         if (itemWindows[index].Visible)
         {
         }
@@ -397,8 +397,8 @@ public sealed class MainForm : Form
         addItemButton.Visible = false;
         int index = AppState.machines.Count;
         AppState.machines.Add(new ItemPanel());
-        AppState.machines[index].ci(index);
-        AppState.machines[index].ci("Product " + (index + 1));
+        AppState.machines[index].setIndex(index);
+        AppState.machines[index].setCaption("Product " + (index + 1));
         itemsPanel.Controls.Add(AppState.machines[index]);
         itemWindows.Add(new ItemWindow(AppState.machines[index]));
         LayoutItems();
@@ -584,7 +584,7 @@ public sealed class MainForm : Form
         animationTimer.Enabled = false;
         RevealButton(startButton);
         RevealButton(stopButton);
-        if (AppState.machines[selectedIndex].br == @"Product B")
+        if (AppState.machines[selectedIndex].Kind == @"Product B")
         {
             RevealButton(terminateButton);
         }
@@ -636,7 +636,7 @@ public sealed class MainForm : Form
         int previous = selectedIndex;
         for (selectedIndex = 0; selectedIndex < AppState.machines.Count; selectedIndex++)
         {
-            if (AppState.machines[selectedIndex].bs == @"Product B")
+            if (AppState.machines[selectedIndex].Kind == @"Product B")
             {
                 OpenItemWindow(selectedIndex, 3);
             }

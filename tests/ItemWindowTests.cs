@@ -37,7 +37,7 @@ public class ItemWindowTests
         Ui.Until(() => Ui.Get<RichTextBox>(view, "txtCnc").Text != string.Empty);
         Ui.Click(view, "cmdAbort");
         started();
-        Ui.Until(() => !AppState.machines[0].ax);
+        Ui.Until(() => !AppState.machines[0].busy);
         Ui.Pump(300);
         Ui.Click(view, "cmdOpenx");
         Assert.False(window.Visible);
@@ -81,7 +81,7 @@ public class ItemWindowTests
         using (Machine machine = new Machine())
         {
             Assert.Equal(new string('\0', 19) + "%\r\n" + program + "%\r\n\0", send(machine, "BaudRate=9600"));
-            Assert.Equal(0, AppState.machines[0].yj());
+            Assert.Equal(0, AppState.machines[0].getLeader());
         }
     }
 
@@ -155,7 +155,7 @@ public class ItemWindowTests
             MainForm form;
             ItemWindow window = remote(machine, out form, "AutoStop=1");
             machine.Command("request O1000");
-            Ui.Until(() => machine.Received.EndsWith("%\r\n") && !AppState.machines[0].ax, 15000);
+            Ui.Until(() => machine.Received.EndsWith("%\r\n") && !AppState.machines[0].busy, 15000);
             Assert.Equal("%\r\n" + program + "%\r\n", machine.Received);
             // The automatic stop is due a second after the trailer, when the send view is gone.
             Ui.Pump(1500);

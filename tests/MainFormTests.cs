@@ -49,7 +49,7 @@ public class MainFormTests
             Ui.ClickRow(0);
             Ui.Get<ToolStripMenuItem>(form, "removeProductMenuItem").PerformClick();
             Assert.Equal(new[] { "Product 2" }, AppState.machines.Select(item => item.Text));
-            Assert.Equal(0, AppState.machines[0].ci());
+            Assert.Equal(0, AppState.machines[0].getIndex());
             Assert.Single(File.ReadAllLines(Ui.SettingsFile), line => line.StartsWith("Machine="));
             form.Close();
         }

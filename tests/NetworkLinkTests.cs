@@ -42,7 +42,7 @@ public class NetworkLinkTests
             ctlSend send = Ui.View<ctlSend>(window);
             Ui.Until(() => Ui.Get<RichTextBox>(send, "txtCnc").Text != string.Empty);
             Ui.Click(send, "cmdAbort");
-            Ui.Until(() => !AppState.machines[0].ax);
+            Ui.Until(() => !AppState.machines[0].busy);
             Ui.Until(() => machine.Received.EndsWith("%\r\n"));
             Assert.Equal("%\r\n" + program + "%\r\n", machine.Received);
             window.Close();

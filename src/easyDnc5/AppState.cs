@@ -97,7 +97,7 @@ namespace easyDnc5
                         case "Machine":
                             int file = value.LastIndexOf('|');
                             ItemPanel item = new ItemPanel();
-                            item.ci(value.Substring(0, Math.Max(file, 0)));
+                            item.setCaption(value.Substring(0, Math.Max(file, 0)));
                             item.cfgPath = Path.Combine(folder(), value.Substring(file + 1));
                             machines.Add(item);
                             break;

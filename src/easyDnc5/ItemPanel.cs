@@ -43,7 +43,7 @@ namespace easyDnc5
             "Kind=Product A"
         };
 
-        public bool ax;
+        public bool busy;
         internal string cfgPath;
         private int index;
         private Label lblCaption = new Label();
@@ -73,24 +73,24 @@ namespace easyDnc5
             AppState.mainForm.ShowItemMenu(this, e);
         }
 
-        public void ci(int index)
+        public void setIndex(int index)
         {
             this.index = index;
         }
 
-        public int ci()
+        public int getIndex()
         {
             return index;
         }
 
-        public void ci(string caption)
+        public void setCaption(string caption)
         {
             Text = caption;
             lblCaption.Text = caption;
         }
 
         /// <summary>1 while the machine's window holds its line, 0 once that window closes.</summary>
-        public void cj(int state)
+        public void setState(int state)
         {
             BackColor = state == 1 ? Color.PaleGreen : Color.White;
         }
@@ -156,23 +156,22 @@ namespace easyDnc5
         public string ExtendedNameChars { get { return get("ExtendedNameChars"); } }
 
         /// <summary>Delay after each line, in ms.</summary>
-        public int yf() { return AppState.ob(get("LineDelay")); }
+        public int getLineDelay() { return AppState.ob(get("LineDelay")); }
         /// <summary>Leader character code; -1 sends "%" and the line end.</summary>
-        public int yj() { return AppState.ob(get("Leader")); }
+        public int getLeader() { return AppState.ob(get("Leader")); }
         /// <summary>Trailer character code; -1 sends "%" and the line end.</summary>
-        public int yk() { return AppState.ob(get("Trailer")); }
-        public void cq(int leader) { set("Leader", leader.ToString()); }
-        public void cr(int trailer) { set("Trailer", trailer.ToString()); }
-        public string bx { get { return get("LastFile"); } }
-        /// <summary>The countdown before an automatic send starts is bu - bt seconds.</summary>
-        public int bu { get { return AppState.ob(get("Countdown")); } }
-        public int bt { get { return AppState.ob(get("CountdownSkip")); } }
-        public string ca { get { return get("InitOption"); } }
-        public string cn() { return get("RepeatOption"); }
-        public string cp() { return get("NulOption"); }
+        public int getTrailer() { return AppState.ob(get("Trailer")); }
+        public void setLeader(int leader) { set("Leader", leader.ToString()); }
+        public void setTrailer(int trailer) { set("Trailer", trailer.ToString()); }
+        public string LastFile { get { return get("LastFile"); } }
+        /// <summary>The countdown before an automatic send starts is Countdown - CountdownSkip seconds.</summary>
+        public int Countdown { get { return AppState.ob(get("Countdown")); } }
+        public int CountdownSkip { get { return AppState.ob(get("CountdownSkip")); } }
+        public string InitOption { get { return get("InitOption"); } }
+        public string getRepeatOption() { return get("RepeatOption"); }
+        public string getNulOption() { return get("NulOption"); }
         /// <summary>Its first character is the seconds to an automatic stop after the trailer.</summary>
-        public string cb { get { return get("AutoStop"); } }
-        public string br { get { return get("Kind"); } }
-        public string bs { get { return get("Kind"); } }
+        public string AutoStop { get { return get("AutoStop"); } }
+        public string Kind { get { return get("Kind"); } }
     }
 }

@@ -83,7 +83,7 @@ namespace easyDnc5
                     port.Open();
                     clsSerialize.readLoop(port.BaseStream, rxData);
                 }
-                AppState.mainForm.StartItem(panel.ci());
+                AppState.mainForm.StartItem(panel.getIndex());
             }
             catch (Exception ex)
             {
@@ -189,8 +189,8 @@ namespace easyDnc5
             {
                 sock.mw();
             }
-            panel.ax = false;
-            panel.cj(0);
+            panel.busy = false;
+            panel.setState(0);
         }
     }
 }

@@ -544,7 +544,7 @@ namespace easyDnc5
                 });
                 this.txtParams.Text += AppState.XonXoffItem[this.settings.getXonXoffIndex()];
             }
-            this.TheTimer.Interval = this.settings.yf() + 1;
+            this.TheTimer.Interval = this.settings.getLineDelay() + 1;
             this.lineEnd = this.settings.getLineEndMode();
             bool flag3 = this.lineEnd.IndexOf("\\r") >= 0 || this.lineEnd.IndexOf("\\n") >= 0;
             if (flag3)
@@ -625,7 +625,7 @@ namespace easyDnc5
                     }
                     try
                     {
-                        this.LoadFile(this.settings.getFileDir() + "\\" + this.settings.bx);
+                        this.LoadFile(this.settings.getFileDir() + "\\" + this.settings.LastFile);
                     }
                     catch
                     {
@@ -633,7 +633,7 @@ namespace easyDnc5
                     }
                     this.Label8.Text = "Resend the last file";
                 }
-                this.countdown = this.settings.bu - this.settings.bt;
+                this.countdown = this.settings.Countdown - this.settings.CountdownSkip;
                 this.prop10sec.Enabled = true;
                 this.pnl10sec.Left = 0;
                 this.pnl10sec.Visible = true;
@@ -642,7 +642,7 @@ namespace easyDnc5
             {
                 this.DelayTimer.Enabled = true;
             }
-            int num2 = AppState.ob(this.settings.cb.Substring(0, 1));
+            int num2 = AppState.ob(this.settings.AutoStop.Substring(0, 1));
             bool flag11 = num2 > 0;
             if (flag11)
             {
@@ -823,7 +823,7 @@ namespace easyDnc5
             else
             {
                 this.cmdOpenx.Visible = false;
-                this.settings.ax = true;
+                this.settings.busy = true;
                 this.cmdZero.Visible = true;
                 this.chkPauseCont.Visible = true;
                 this.chkPauseCont.Checked = false;
@@ -908,13 +908,13 @@ namespace easyDnc5
                                 {
                                     text += "\r\n";
                                 }
-                                if (this.settings.yj() == -1 || this.settings.yj() == 37)
+                                if (this.settings.getLeader() == -1 || this.settings.getLeader() == 37)
                                 {
-                                    this.settings.cq(0);
+                                    this.settings.setLeader(0);
                                 }
-                                if (this.settings.yk() == -1 || this.settings.yk() == 37)
+                                if (this.settings.getTrailer() == -1 || this.settings.getTrailer() == 37)
                                 {
-                                    this.settings.cr(0);
+                                    this.settings.setTrailer(0);
                                 }
                                 break;
                             case "19200":
@@ -965,7 +965,7 @@ namespace easyDnc5
                                 text = "%".PadLeft(100, '\0') + string.Empty.PadRight(10, '\0') + "\n";
                                 break;
                             case "115200":
-                                if (this.settings.ca == "+ DNR")
+                                if (this.settings.InitOption == "+ DNR")
                                 {
                                     text = "x1S1=1" + '\r';
                                     this.overrideInterval = 1000;
@@ -976,7 +976,7 @@ namespace easyDnc5
                             case "256000":
                                 break;
                             default:
-                                if (this.settings.yj() == -1)
+                                if (this.settings.getLeader() == -1)
                                 {
                                     text = "%";
                                     if (this.lineEnd != string.Empty)
@@ -988,9 +988,9 @@ namespace easyDnc5
                                         text += "\r\n";
                                     }
                                 }
-                                else if (this.settings.yj() > 0 && this.settings.yj() < 128)
+                                else if (this.settings.getLeader() > 0 && this.settings.getLeader() < 128)
                                 {
-                                    text = string.Concat((char)this.settings.yj());
+                                    text = string.Concat((char)this.settings.getLeader());
                                 }
                                 break;
                         }
@@ -1207,7 +1207,7 @@ namespace easyDnc5
                                 if (flag2)
                                 {
                                     this.overrideInterval = 0;
-                                    this.TheTimer.Interval = this.settings.yf() + 1;
+                                    this.TheTimer.Interval = this.settings.getLineDelay() + 1;
                                 }
                                 this.SendNextLine();
                             }
@@ -1267,7 +1267,7 @@ namespace easyDnc5
                     text = this.lineEnd + string.Empty.PadRight(10, '\0') + "\r\n" + this.lineEnd;
                     break;
                 default:
-                    if (this.settings.yk() == -1)
+                    if (this.settings.getTrailer() == -1)
                     {
                         text = "%";
                         if (this.lineEnd != string.Empty)
@@ -1279,9 +1279,9 @@ namespace easyDnc5
                             text += "\r\n";
                         }
                     }
-                    else if (this.settings.yk() > -1 && this.settings.yk() < 128)
+                    else if (this.settings.getTrailer() > -1 && this.settings.getTrailer() < 128)
                     {
-                        text = string.Concat((char)this.settings.yk());
+                        text = string.Concat((char)this.settings.getTrailer());
                     }
                     break;
             }
@@ -1323,14 +1323,14 @@ namespace easyDnc5
             }
             else
             {
-                bool flag4 = this.settings.cn() == "+ DNR" && this.TxState != 5;
+                bool flag4 = this.settings.getRepeatOption() == "+ DNR" && this.TxState != 5;
                 if (flag4)
                 {
                     this.Label8.Text = "Reload program";
                     this.cmdAbort_Click(null, null);
                 }
             }
-            this.settings.ax = false;
+            this.settings.busy = false;
         }
 
         private void cmdZero_Click(object sender, EventArgs e)
@@ -1380,7 +1380,7 @@ namespace easyDnc5
             if (flag)
             {
                 this.sock.nf(bytes);
-                bool flag2 = this.settings.cp() == "+ DNR";
+                bool flag2 = this.settings.getNulOption() == "+ DNR";
                 if (flag2)
                 {
                     this.sock.nf(new byte[1]);
@@ -1391,7 +1391,7 @@ namespace easyDnc5
                 try
                 {
                     this.port.Write(bytes, 0, bytes.Length);
-                    bool flag3 = this.settings.cp() == "+ DNR";
+                    bool flag3 = this.settings.getNulOption() == "+ DNR";
                     if (flag3)
                     {
                         this.port.Write(new byte[1], 0, 1);
@@ -1425,11 +1425,11 @@ namespace easyDnc5
             if (flag2)
             {
                 double num = (double)this.bytesSent * 10.0 / (double)this.settings.getDataBits() * 1000.0;
-                this.TheTimer.Interval = this.settings.yf() + (int)num + 1;
+                this.TheTimer.Interval = this.settings.getLineDelay() + (int)num + 1;
             }
             else
             {
-                this.TheTimer.Interval = this.settings.yf() + 1;
+                this.TheTimer.Interval = this.settings.getLineDelay() + 1;
             }
             bool flag3 = this.overrideInterval > 0;
             if (flag3)
@@ -1618,7 +1618,7 @@ namespace easyDnc5
 
         private void cmdDown_Click(object sender, EventArgs e)
         {
-            bool flag = !this.settings.ax;
+            bool flag = !this.settings.busy;
             if (flag)
             {
                 this.txtCnc.Text = string.Empty;
@@ -1627,7 +1627,7 @@ namespace easyDnc5
 
         private void cmdOpenx_Click(object sender, EventArgs e)
         {
-            AppState.mainForm.CloseChild(this.settings.ci());
+            AppState.mainForm.CloseChild(this.settings.getIndex());
         }
 
         public void sockSendNextLine()
