@@ -258,7 +258,7 @@ public sealed class MainForm : Form
         itemWindows[index].Close();
         itemWindows[index].Dispose();
         itemWindows[index] = new ItemWindow(AppState.machines[index]);
-        itemWindows[index].hz(mode);
+        itemWindows[index].setMode(mode);
         itemWindows[index].MdiParent = this;
         itemWindows[index].Show();
         itemWindows[index].BringToFront();
@@ -476,7 +476,7 @@ public sealed class MainForm : Form
         {
             if (child.Name == @"MachineForm")
             {
-                ((ItemWindow)child).id(null, null);
+                ((ItemWindow)child).resizeEnd_Event(null, null);
             }
         }
     }

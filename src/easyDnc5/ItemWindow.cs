@@ -23,12 +23,12 @@ namespace easyDnc5
             Name = "MachineForm";
             Text = panel.Text;
             Load += new EventHandler(ItemWindow_Load);
-            ResizeEnd += new EventHandler(id);
+            ResizeEnd += new EventHandler(resizeEnd_Event);
             FormClosed += new FormClosedEventHandler(ItemWindow_FormClosed);
         }
 
         /// <summary>1 send, 2 receive, 3 remote, 4 settings; set before the window is shown.</summary>
-        public void hz(int mode)
+        public void setMode(int mode)
         {
             this.mode = mode;
         }
@@ -68,7 +68,7 @@ namespace easyDnc5
                 {
                     sock = new clsSerialize(panel);
                     sock.received = rxData;
-                    sock.ne();
+                    sock.connect();
                 }
                 else
                 {
@@ -87,7 +87,7 @@ namespace easyDnc5
             }
             catch (Exception ex)
             {
-                hz("*** Cannot open " + panel.Text + ": " + ex.Message, true);
+                writeLog("*** Cannot open " + panel.Text + ": " + ex.Message, true);
             }
         }
 
@@ -124,7 +124,7 @@ namespace easyDnc5
             }
         }
 
-        public void id(object sender, EventArgs e)
+        public void resizeEnd_Event(object sender, EventArgs e)
         {
             foreach (Control view in Controls)
             {
@@ -139,14 +139,14 @@ namespace easyDnc5
             }
         }
 
-        public void hz(string text)
+        public void writeLog(string text)
         {
             log.AppendLine(text);
         }
 
-        public void hz(string text, bool show)
+        public void writeLog(string text, bool show)
         {
-            hz(text);
+            writeLog(text);
             if (show)
             {
                 MessageBox.Show(text, Text);
@@ -166,7 +166,7 @@ namespace easyDnc5
         /// <summary>Logs the message and shows it in the title bar.</summary>
         public void udpRxMessage(string text)
         {
-            hz(text);
+            writeLog(text);
             Text = panel.Text + " - " + text;
         }
 
@@ -187,7 +187,7 @@ namespace easyDnc5
             }
             if (sock != null)
             {
-                sock.mw();
+                sock.close();
             }
             panel.busy = false;
             panel.setState(0);

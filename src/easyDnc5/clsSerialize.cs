@@ -19,10 +19,10 @@ namespace easyDnc5
         public clsSerialize(ItemPanel settings)
         {
             this.settings = settings;
-            mv();
+            newClient();
         }
 
-        public void nf(byte[] data)
+        public void send(byte[] data)
         {
             if (client.Client == null || !client.Connected)
             {
@@ -31,17 +31,17 @@ namespace easyDnc5
             client.GetStream().Write(data, 0, data.Length);
         }
 
-        public void mw()
+        public void close()
         {
             client.Close();
         }
 
-        public void mv()
+        public void newClient()
         {
             client = new TcpClient();
         }
 
-        public void ne()
+        public void connect()
         {
             client.Connect(settings.ServerIp, settings.ServerPort);
             readLoop(client.GetStream(), received);

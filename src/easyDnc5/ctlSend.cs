@@ -618,7 +618,7 @@ namespace easyDnc5
                     this.ShowMessage("No file: " + this.autoFileName + text2, "File does not exist", 0);
                     try
                     {
-                        ((ItemWindow)this.ParentForm).hz("*** " + path);
+                        ((ItemWindow)this.ParentForm).writeLog("*** " + path);
                     }
                     catch
                     {
@@ -862,19 +862,19 @@ namespace easyDnc5
                 try
                 {
                     byte[] array = new byte[0];
-                    this.sock.nf(array);
+                    this.sock.send(array);
                 }
                 catch (Exception ex)
                 {
-                    this.sock.mw();
-                    this.sock.mv();
+                    this.sock.close();
+                    this.sock.newClient();
                     try
                     {
-                        this.sock.ne();
+                        this.sock.connect();
                     }
                     catch
                     {
-                        ((ItemWindow)this.ParentForm).hz("*** Cannot connect to Ethernet port: " + ex.Message, true);
+                        ((ItemWindow)this.ParentForm).writeLog("*** Cannot connect to Ethernet port: " + ex.Message, true);
                         return;
                     }
                 }
@@ -1313,7 +1313,7 @@ namespace easyDnc5
             {
                 try
                 {
-                    ((ItemWindow)this.ParentForm).hz("--- Program finished: " + this.GetSelectedPath());
+                    ((ItemWindow)this.ParentForm).writeLog("--- Program finished: " + this.GetSelectedPath());
                 }
                 catch
                 {
@@ -1379,11 +1379,11 @@ namespace easyDnc5
             bool flag = this.settings.getBaudRate() == 0;
             if (flag)
             {
-                this.sock.nf(bytes);
+                this.sock.send(bytes);
                 bool flag2 = this.settings.getNulOption() == "+ DNR";
                 if (flag2)
                 {
-                    this.sock.nf(new byte[1]);
+                    this.sock.send(new byte[1]);
                 }
             }
             else
@@ -1414,7 +1414,7 @@ namespace easyDnc5
             if (e.Error != null)
             {
                 this.TxState = 5;
-                ((ItemWindow)this.ParentForm).hz("*** " + e.Error.Message, true);
+                ((ItemWindow)this.ParentForm).writeLog("*** " + e.Error.Message, true);
             }
             bool flag = this.cmbOpts.SelectedIndex == 2;
             if (flag)
