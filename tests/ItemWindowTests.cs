@@ -126,7 +126,7 @@ public class ItemWindowTests
             Assert.Equal(System.Drawing.Color.PaleGreen, AppState.machines[0].BackColor);
             ctlReceive view = Ui.View<ctlReceive>(window);
             machine.Command("send " + file);
-            Timer quiet = Ui.Get<Timer>(view, "timrName");
+            Timer quiet = Ui.Get<Timer>(view, "timrRxTimeout");
             Ui.Until(() => quiet.Enabled);
             Ui.Until(() => !quiet.Enabled);
             Ui.Click(view, "btnSaveFile");

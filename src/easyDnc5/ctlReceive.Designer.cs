@@ -30,7 +30,7 @@ namespace easyDnc5
             this.pnlFileSaveInfo = new System.Windows.Forms.Panel();
             this.picFileSave = new System.Windows.Forms.PictureBox();
             this.lblCmd = new System.Windows.Forms.Label();
-            this.timrName = new System.Windows.Forms.Timer(this.components);
+            this.timrRxTimeout = new System.Windows.Forms.Timer(this.components);
             this.pnlLog = new System.Windows.Forms.Panel();
             this.lblClearLog = new System.Windows.Forms.Label();
             this.txtLog = new System.Windows.Forms.TextBox();
@@ -93,14 +93,14 @@ namespace easyDnc5
             this.mnuCut.Name = "mnuCut";
             this.mnuCut.Size = new System.Drawing.Size(122, 22);
             this.mnuCut.Text = crxData.GetString(-1636940724);
-            this.mnuCut.Click += new System.EventHandler(this.btnCopy_Click);
+            this.mnuCut.Click += new System.EventHandler(this.btnCut_Click);
             // 
             // mnuCopy
             // 
             this.mnuCopy.Name = "mnuCopy";
             this.mnuCopy.Size = new System.Drawing.Size(122, 22);
             this.mnuCopy.Text = crxData.GetString(-1636940696);
-            this.mnuCopy.Click += new System.EventHandler(this.btnCut_Click);
+            this.mnuCopy.Click += new System.EventHandler(this.btnCopy_Click);
             // 
             // mnuPaste
             // 
@@ -192,10 +192,10 @@ namespace easyDnc5
             this.lblCmd.Text = crxData._U8crxData[141];
             this.lblCmd.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // timrName
+            // timrRxTimeout
             // 
-            this.timrName.Interval = 1000;
-            this.timrName.Tick += new System.EventHandler(this.btnDisconnect_Click);
+            this.timrRxTimeout.Interval = 1000;
+            this.timrRxTimeout.Tick += new System.EventHandler(this.timrRxTimeout_Tick);
             // 
             // pnlLog
             // 
@@ -310,7 +310,7 @@ namespace easyDnc5
             this.btnConnect.TabIndex = 51;
             this.btnConnect.Text = crxData.GetString(-1636940490);
             this.btnConnect.UseVisualStyleBackColor = false;
-            this.btnConnect.Click += new System.EventHandler(this.btnConnectT_Click);
+            this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
             // 
             // btnClear
             // 
@@ -392,7 +392,7 @@ namespace easyDnc5
             this.btnCommInfoClose.TabIndex = 0;
             this.btnCommInfoClose.Text = crxData.GetString(-1636940490);
             this.btnCommInfoClose.UseVisualStyleBackColor = true;
-            this.btnCommInfoClose.Click += new System.EventHandler(this.btnConnectTT_Click);
+            this.btnCommInfoClose.Click += new System.EventHandler(this.btnCommInfoClose_Click);
             // 
             // ctlReceive
             // 
@@ -431,7 +431,7 @@ namespace easyDnc5
         private System.Windows.Forms.Panel pnlOnLineFn;
         private System.Windows.Forms.Label lblCommInfo;
         private System.Windows.Forms.TextBox txtFileSavePath;
-        private System.Windows.Forms.Timer timrName;
+        private System.Windows.Forms.Timer timrRxTimeout;
         private System.Windows.Forms.Label lblCmd;
         private System.Windows.Forms.PictureBox picFileSave;
         private System.Windows.Forms.Panel pnlFileSaveInfo;

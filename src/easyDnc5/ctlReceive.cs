@@ -9,8 +9,8 @@ namespace easyDnc5
 {
     public partial class ctlReceive : UserControl
     {
-        private byte cmdDisconnectTxByte = 13;
-        private byte cmdResetTxByte = 10;
+        private byte rxDropByte = 13;
+        private byte rxLineBreakByte = 10;
         private Boolean Start_Move_Flag = false;
         private int Tran_Move_X;
         private bool boRemo = false;
@@ -34,12 +34,12 @@ namespace easyDnc5
             if (AppState.boNetRun)
                 this.btnConnect.Visible = false;
 
-            // With this line end mode the two bytes are swapped, so LF is dropped as the
-            // disconnect byte and CR becomes the line break.
+            // With this line end mode the two bytes are swapped, so LF is the dropped byte and
+            // CR becomes the line break.
             if (this.ucCtlObj.getLineEndMode() == crxData._U8crxData[129])
             {
-                cmdDisconnectTxByte = 0x0a;
-                cmdResetTxByte = 0x0d;
+                rxDropByte = 0x0a;
+                rxLineBreakByte = 0x0d;
             }
 
             lblCommInfo.Text = lblCommInfo.Text + crxData._U8crxData[160] + this.ucCtlObj.getPortName() + crxData._U8crxData[145];
@@ -132,7 +132,7 @@ namespace easyDnc5
             }
         }
 
-        private void btnDisconnect_Click(object sender, EventArgs e)
+        private void timrRxTimeout_Tick(object sender, EventArgs e)
         {
             string _strReceiveData = System.String.Empty;
             RxSeconds++;
@@ -141,7 +141,7 @@ namespace easyDnc5
             // RxTimeout 3 that means about 4 quiet seconds. The tick handler then stops the timer,
             // and it restarts only with the next chunk.
             if (RxSeconds < this.ucCtlObj.RxTimeout + 1) return;
-            timrName.Enabled = false;
+            timrRxTimeout.Enabled = false;
 
             if (!this.boRemo)
             {
@@ -400,39 +400,38 @@ namespace easyDnc5
         /// </summary>
         public void processRxData(string gcodText)
         {
-            if (Convert.ToInt32(this.rtbReceiveData.Focused) == 1)
+            if (this.rtbReceiveData.Focused)
                 this.txtFileSavePath.Focus();
 
             // Timer off means this is the first chunk of a new transfer: the info panel is hidden
             // and the timeout timer started.
-            if(timrName.Enabled == false)
+            if(timrRxTimeout.Enabled == false)
             {
                 pnlCommInfo.Visible = false;
-                gcodText = gcodText.Replace(((char)this.cmdResetTxByte).ToString(), (char)13 + ((char)10).ToString());
-                timrName.Enabled = true;
+                gcodText = gcodText.Replace(((char)this.rxLineBreakByte).ToString(), (char)13 + ((char)10).ToString());
+                timrRxTimeout.Enabled = true;
                 this.lblCmd.Text = crxData._U8crxData[46];
             }
 
             // Each chunk restarts the quiet-time count used by the tick handler.
             RxSeconds = 0;
-            // Disconnect byte and control bytes 0x11 to 0x14 are first turned into NUL and then
-            // all NULs removed in one pass; the reset byte becomes CR LF. With the default line
-            // end the reset byte is LF, so a CR LF pair from the machine becomes CR CR LF.
-            gcodText = gcodText.Replace((char)this.cmdDisconnectTxByte, (char)0);
+            // The dropped byte and control bytes 0x11 to 0x14 are first turned into NUL and then
+            // all NULs removed in one pass; the line-break byte becomes CR LF. With the default
+            // line end CR is dropped and LF is the line break, so a CR LF pair stays CR LF.
+            gcodText = gcodText.Replace((char)this.rxDropByte, (char)0);
             gcodText = gcodText.Replace((char)0x11, (char)0);
             gcodText = gcodText.Replace((char)0x12, (char)0);
             gcodText = gcodText.Replace((char)0x13, (char)0);
             gcodText = gcodText.Replace((char)0x14, (char)0);
             gcodText = gcodText.Replace(((char)0x00).ToString(), System.String.Empty);
-            gcodText = gcodText.Replace(((char)this.cmdResetTxByte).ToString(), (char)13 + ((char)10).ToString());
+            gcodText = gcodText.Replace(((char)this.rxLineBreakByte).ToString(), (char)13 + ((char)10).ToString());
             this.rtbReceiveData.AppendText(gcodText);
         }
 
-        private void btnCopy_Click(object sender, EventArgs e)
+        private void btnCut_Click(object sender, EventArgs e)
         {
             try
             {
-                // Clears the selection after copying it, so this acts as a cut.
                 Clipboard.SetText(this.rtbReceiveData.SelectedText, TextDataFormat.Text);
                 this.rtbReceiveData.SelectedText = System.String.Empty;
             }catch
@@ -451,7 +450,7 @@ namespace easyDnc5
             }
         }
 
-        private void btnCut_Click(object sender, EventArgs e)
+        private void btnCopy_Click(object sender, EventArgs e)
         {
             try
             {
@@ -489,11 +488,11 @@ namespace easyDnc5
             this.rtbReceiveData.Clear();
         }
         
-        private void btnConnectT_Click(object sender, EventArgs e)
+        private void btnConnect_Click(object sender, EventArgs e)
         {
             AppState.iniEditor.openIniFile(this.ucCtlObj.getCfgPath());
         }
-        private void btnConnectTT_Click(object sender, EventArgs e)
+        private void btnCommInfoClose_Click(object sender, EventArgs e)
         {
             this.pnlCommInfo.Visible = false;
         }
