@@ -478,8 +478,7 @@ namespace easyDnc5
             this.sock = sk1;
             this.settings = ctl;
             this.autoFileName = fName;
-            bool flag = rtb != null;
-            if (flag)
+            if (rtb != null)
             {
                 this.txtCnc.Text = rtb.Text;
             }
@@ -487,8 +486,7 @@ namespace easyDnc5
 
         private void ctlSend_Load(object sender, EventArgs e)
         {
-            bool flag = AppState.nj;
-            if (flag)
+            if (AppState.nj)
             {
                 this.cmdOpenx.Visible = false;
             }
@@ -497,57 +495,21 @@ namespace easyDnc5
             this.cmdZero.Top = this.cmdAbort.Top;
             this.chkPauseCont.Top = this.cmdAbort.Top;
             this.txtParams.Text = this.settings.getPortName() + "\r\n";
-            Label label = this.txtParams;
-            label.Text = label.Text + "Baud: " + this.settings.getBaudRate().ToString() + "\r\n";
-            bool flag2 = this.settings.getBaudRate() == 0;
-            if (flag2)
+            this.txtParams.Text += "Baud: " + this.settings.getBaudRate().ToString() + "\r\n";
+            if (this.settings.getBaudRate() == 0)
             {
-                Label label2 = this.txtParams;
-                label2.Text = string.Concat(new object[]
-                {
-                    label2.Text,
-                    "Stop Bits: ",
-                    this.settings.ServerIp,
-                    "\r\n"
-                });
-                Label label3 = this.txtParams;
-                label3.Text = string.Concat(new object[]
-                {
-                    label3.Text,
-                    "Handshake: ",
-                    this.settings.ServerPort,
-                    "\r\n"
-                });
+                this.txtParams.Text += "Stop Bits: " + this.settings.ServerIp + "\r\n";
+                this.txtParams.Text += "Handshake: " + this.settings.ServerPort + "\r\n";
             }
             else
             {
-                Label label4 = this.txtParams;
-                label4.Text = string.Concat(new object[]
-                {
-                    label4.Text,
-                    "Data Bits: ",
-                    this.settings.getBaudRate(),
-                    "\r\n"
-                });
-                Label label5 = this.txtParams;
-                label5.Text = string.Concat(new object[]
-                {
-                    label5.Text,
-                    this.settings.getDataBits(),
-                    ",",
-                    this.settings.getParity().Substring(0, 1),
-                    ",",
-                    this.settings.getStopBits(),
-                    ",",
-                    this.settings.getFlowControl(),
-                    "\r\n"
-                });
+                this.txtParams.Text += "Data Bits: " + this.settings.getBaudRate() + "\r\n";
+                this.txtParams.Text += this.settings.getDataBits() + "," + this.settings.getParity().Substring(0, 1) + "," + this.settings.getStopBits() + "," + this.settings.getFlowControl() + "\r\n";
                 this.txtParams.Text += AppState.XonXoffItem[this.settings.getXonXoffIndex()];
             }
             this.TheTimer.Interval = this.settings.getLineDelay() + 1;
             this.lineEnd = this.settings.getLineEndMode();
-            bool flag3 = this.lineEnd.IndexOf("\\r") >= 0 || this.lineEnd.IndexOf("\\n") >= 0;
-            if (flag3)
+            if (this.lineEnd.IndexOf("\\r") >= 0 || this.lineEnd.IndexOf("\\n") >= 0)
             {
                 this.lineEnd = this.lineEnd.Replace("\\r", "\r");
                 this.lineEnd = this.lineEnd.Replace("\\n", "\n");
@@ -556,57 +518,41 @@ namespace easyDnc5
             {
                 this.lineEnd = string.Empty;
             }
-            bool flag4 = this.autoFileName != string.Empty;
-            if (flag4)
+            if (this.autoFileName != string.Empty)
             {
                 this.autoFileName = this.autoFileName.Replace('/', '\\');
-                string text = this.settings.getFileDir().Trim();
-                bool flag5 = this.autoFileName.IndexOf(':') > -1 || this.autoFileName.StartsWith("\\\\");
-                if (flag5)
+                string folder = this.settings.getFileDir().Trim();
+                if (this.autoFileName.IndexOf(':') > -1 || this.autoFileName.StartsWith("\\\\"))
                 {
-                    text = string.Empty;
+                    folder = string.Empty;
                 }
                 else
                 {
-                    bool flag6 = this.autoFileName.Substring(0, 1) == "\\";
-                    if (flag6)
+                    if (this.autoFileName.Substring(0, 1) == "\\")
                     {
                         this.autoFileName = this.autoFileName.Substring(1);
                     }
                 }
-                bool flag7 = text.Length > 0;
-                if (flag7)
+                if (folder.Length > 0)
                 {
-                    text += "\\";
+                    folder += "\\";
                 }
-                string path = text + this.autoFileName;
-                string text2 = string.Empty;
-                bool flag8 = this.autoFileName.IndexOf('.') < 0;
-                if (flag8)
+                string path = folder + this.autoFileName;
+                string extension = string.Empty;
+                if (this.autoFileName.IndexOf('.') < 0)
                 {
-                    text2 = this.settings.FileExtension.Trim().Replace(".", string.Empty);
-                    bool flag9 = text2 != string.Empty;
-                    if (flag9)
+                    extension = this.settings.FileExtension.Trim().Replace(".", string.Empty);
+                    if (extension != string.Empty)
                     {
-                        text2 = "." + text2;
+                        extension = "." + extension;
                     }
-                    path += text2;
-                }
-                else
-                {
-                    text2 = string.Empty;
+                    path += extension;
                 }
                 this.txtCnc.Width += 45;
                 this.pnlCnt.Width += 45;
                 this.cmdAbort.Visible = false;
                 this.cmbOpts.Enabled = false;
-                this.cmbFPath.Text = string.Concat(new string[]
-                {
-                    "[",
-                    this.autoFileName,
-                    "] ",
-                    path
-                });
+                this.cmbFPath.Text = "[" + this.autoFileName + "] " + path;
                 this.cmbFPath.Enabled = false;
                 this.Label8.Text = "Starting in:";
                 try
@@ -615,7 +561,7 @@ namespace easyDnc5
                 }
                 catch
                 {
-                    this.ShowMessage("No file: " + this.autoFileName + text2, "File does not exist", 0);
+                    this.ShowMessage("No file: " + this.autoFileName + extension, "File does not exist", 0);
                     try
                     {
                         ((ItemWindow)this.ParentForm).writeLog("*** " + path);
@@ -642,11 +588,10 @@ namespace easyDnc5
             {
                 this.DelayTimer.Enabled = true;
             }
-            int num2 = AppState.ob(this.settings.AutoStop.Substring(0, 1));
-            bool flag11 = num2 > 0;
-            if (flag11)
+            int autoStopSeconds = AppState.ob(this.settings.AutoStop.Substring(0, 1));
+            if (autoStopSeconds > 0)
             {
-                this.Timer2.Interval = num2 * 1000;
+                this.Timer2.Interval = autoStopSeconds * 1000;
             }
         }
 
@@ -746,11 +691,9 @@ namespace easyDnc5
                 char[] array = new char[1000];
                 int count = streamReader.Read(array, 0, array.Length);
                 string text = new string(array, 0, count);
-                bool flag = text.IndexOf("%") > -1;
-                if (flag)
+                if (text.IndexOf("%") > -1)
                 {
-                    bool flag2 = !streamReader.EndOfStream;
-                    if (flag2)
+                    if (!streamReader.EndOfStream)
                     {
                         text += streamReader.ReadToEnd();
                     }
@@ -759,8 +702,7 @@ namespace easyDnc5
                 else
                 {
                     this.txtCnc.Text = text;
-                    bool flag3 = !streamReader.EndOfStream;
-                    if (flag3)
+                    if (!streamReader.EndOfStream)
                     {
                         this.txtCnc.AppendText(streamReader.ReadToEnd());
                     }
@@ -779,25 +721,21 @@ namespace easyDnc5
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.InitialDirectory = this.settings.getFileDir();
             saveFileDialog.RestoreDirectory = true;
-            bool flag = saveFileDialog.ShowDialog() != DialogResult.OK;
-            if (!flag)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 this.txtCnc.SaveFile(saveFileDialog.FileName, RichTextBoxStreamType.PlainText);
                 this.fileName = Path.GetFileName(saveFileDialog.FileName);
                 string str = "Loaded \"" + this.fileName + "\"  [" + saveFileDialog.FileName;
                 this.cmbFPath.Items.Insert(0, str);
-                int i = 0;
-                for (i = 1; i < this.cmbFPath.Items.Count; i++)
+                for (int i = 1; i < this.cmbFPath.Items.Count; i++)
                 {
-                    bool flag2 = string.Concat(this.cmbFPath.Items[i]) == str;
-                    if (flag2)
+                    if (string.Concat(this.cmbFPath.Items[i]) == str)
                     {
                         this.cmbFPath.Items.RemoveAt(i);
                         i--;
                     }
                 }
-                bool flag3 = this.cmbFPath.Items.Count > 10;
-                if (flag3)
+                if (this.cmbFPath.Items.Count > 10)
                 {
                     this.cmbFPath.Items.RemoveAt(10);
                 }
@@ -815,8 +753,7 @@ namespace easyDnc5
 
         private void cmdAbort_Click(object sender, EventArgs e)
         {
-            bool flag = this.txtCnc.Lines.Length < 2;
-            if (flag)
+            if (this.txtCnc.Lines.Length < 2)
             {
                 this.ShowMessage("Enter or load a program", "DNC is not active", 1);
             }
@@ -831,8 +768,7 @@ namespace easyDnc5
                 this.SetEditing(false);
                 this.cmdSave.Enabled = false;
                 this.Timer2.Enabled = false;
-                bool flag2 = this.settings.getXonXoffIndex() == 3 && this.autoFileName == string.Empty;
-                if (flag2)
+                if (this.settings.getXonXoffIndex() == 3 && this.autoFileName == string.Empty)
                 {
                     this.pnlXon.Left = 30;
                     this.pnlXon.Visible = true;
@@ -849,20 +785,18 @@ namespace easyDnc5
 
         private void StartTransfer()
         {
-            this.linesPerPercent = (double)this.txtCnc.Lines.Length / 100.0;
+            this.linesPerPercent = this.txtCnc.Lines.Length / 100.0;
             this.skipControlChars = false;
             this.prgProgress.Value = this.prgProgress.Minimum;
             this.txtPct.Text = "0";
             this.pnlCnt.Visible = true;
             this.txtCnc.ScrollBars = RichTextBoxScrollBars.None;
             this.stripLeader = false;
-            bool flag = this.settings.getBaudRate() == 0;
-            if (flag)
+            if (this.settings.getBaudRate() == 0)
             {
                 try
                 {
-                    byte[] array = new byte[0];
-                    this.sock.send(array);
+                    this.sock.send(new byte[0]);
                 }
                 catch (Exception ex)
                 {
@@ -879,8 +813,7 @@ namespace easyDnc5
                     }
                 }
             }
-            int selectedIndex = this.cmbOpts.SelectedIndex;
-            switch (selectedIndex)
+            switch (this.cmbOpts.SelectedIndex)
             {
                 case 1:
                     this.currentLine = this.txtCnc.GetLineFromCharIndex(this.txtCnc.SelectionStart);
@@ -924,27 +857,23 @@ namespace easyDnc5
                                 break;
                             case "38400":
                                 {
-                                    int i = 0;
-                                    int num = 0;
-                                    string text4 = string.Empty;
-                                    for (i = 0; i < this.txtCnc.Text.Length; i++)
+                                    string programName = string.Empty;
+                                    for (int i = 0; i < this.txtCnc.Text.Length; i++)
                                     {
-                                        num = (int)this.txtCnc.Text[i];
-                                        bool flag6 = (num > 47 && num < 58) || (num > 64 && num < 91);
-                                        if (flag6)
+                                        int code = this.txtCnc.Text[i];
+                                        if ((code > 47 && code < 58) || (code > 64 && code < 91))
                                         {
-                                            text4 = text4 + (char)num;
+                                            programName = programName + (char)code;
                                         }
                                         else
                                         {
-                                            bool flag7 = text4.Length < 2;
-                                            if (flag7)
+                                            if (programName.Length < 2)
                                             {
-                                                text4 = string.Empty;
+                                                programName = string.Empty;
                                             }
                                             else
                                             {
-                                                i = this.txtCnc.Text.IndexOf(text4);
+                                                i = this.txtCnc.Text.IndexOf(programName);
                                                 this.txtCnc.Text = '"' + this.txtCnc.Text.Substring(i);
                                                 break;
                                             }
@@ -955,7 +884,7 @@ namespace easyDnc5
                                         '\u001b',
                                         "nn9",
                                         ' ',
-                                        text4,
+                                        programName,
                                         '\n'
                                     });
                                     break;
@@ -1005,9 +934,9 @@ namespace easyDnc5
         {
             try
             {
-                double num = (double)this.currentLine / this.linesPerPercent;
-                this.prgProgress.Value = (int)num + 1;
-                this.txtPct.Text = (int)num + "%";
+                double percent = this.currentLine / this.linesPerPercent;
+                this.prgProgress.Value = (int)percent + 1;
+                this.txtPct.Text = (int)percent + "%";
             }
             catch
             {
@@ -1017,36 +946,29 @@ namespace easyDnc5
         private void SendNextLine()
         {
             this.pnlXon.Visible = false;
-            bool @checked = this.chkPauseCont.Checked;
-            if (!@checked)
+            if (!this.chkPauseCont.Checked)
             {
-                bool flag = this.sendStty;
-                if (flag)
+                if (this.sendStty)
                 {
                     this.sendStty = false;
                     this.SendText("\0\0\0\0stty 115200\r");
                 }
                 else
                 {
-                    string text = string.Empty;
-                    text = this.SelectLine(this.currentLine);
-                    bool flag2 = this.lastLine;
-                    if (flag2)
+                    string text = this.SelectLine(this.currentLine);
+                    if (this.lastLine)
                     {
                         this.TxState = 3;
                     }
-                    bool flag3 = text != string.Empty && this.lineEnd != string.Empty;
-                    if (flag3)
+                    if (text != string.Empty && this.lineEnd != string.Empty)
                     {
                         text = text.Replace("\r", string.Empty);
                         text = text.Replace("\n", string.Empty);
                         text += this.lineEnd;
                     }
-                    bool flag4 = this.settings.getBaudRate().ToString() == "9600";
-                    if (flag4)
+                    if (this.settings.getBaudRate().ToString() == "9600")
                     {
-                        bool flag5 = text.IndexOf('%') > -1;
-                        if (flag5)
+                        if (text.IndexOf('%') > -1)
                         {
                             text = string.Empty;
                         }
@@ -1054,13 +976,11 @@ namespace easyDnc5
                     }
                     else
                     {
-                        bool flag6 = this.stripLeader;
-                        if (flag6)
+                        if (this.stripLeader)
                         {
                             text = text.Replace(string.Empty + '\0', string.Empty);
                             text = text.Replace(string.Empty + '\u0012', string.Empty);
-                            bool flag7 = !this.leaderSent;
-                            if (flag7)
+                            if (!this.leaderSent)
                             {
                                 text = text.Replace("%", "%".PadLeft(20, '\0'));
                                 this.leaderSent = true;
@@ -1069,24 +989,17 @@ namespace easyDnc5
                         }
                         else
                         {
-                            bool flag8 = this.skipControlChars;
-                            if (flag8)
+                            if (this.skipControlChars)
                             {
                                 text = text.Replace("%", string.Empty);
-                                int num = -1;
                                 bool found = false;
-                                string text2 = text;
-                                for (int i = 0; i < text2.Length; i++)
+                                for (int i = 0; i < text.Length; i++)
                                 {
-                                    char c = text2[i];
-                                    num++;
-                                    bool flag9 = c > '\u001f';
-                                    if (flag9)
+                                    if (text[i] > '\u001f')
                                     {
-                                        bool flag10 = num > 0;
-                                        if (flag10)
+                                        if (i > 0)
                                         {
-                                            text = text.Substring(num);
+                                            text = text.Substring(i);
                                         }
                                         found = true;
                                         break;
@@ -1109,8 +1022,7 @@ namespace easyDnc5
                     catch
                     {
                     }
-                    bool flag11 = !this.lastLine;
-                    if (flag11)
+                    if (!this.lastLine)
                     {
                         this.SelectLine(this.currentLine);
                     }
@@ -1134,8 +1046,7 @@ namespace easyDnc5
                 this.txtCnc.SelectionLength = 9999;
                 this.lastLine = true;
             }
-            string selectedText = this.txtCnc.SelectedText;
-            return selectedText;
+            return this.txtCnc.SelectedText;
         }
 
         private int CountVisibleLines(RichTextBox rt)
@@ -1144,15 +1055,13 @@ namespace easyDnc5
             int charIndexFromPosition2 = this.txtCnc.GetCharIndexFromPosition(new Point(1, this.txtCnc.Height - 1));
             int lineFromCharIndex = this.txtCnc.GetLineFromCharIndex(charIndexFromPosition);
             int lineFromCharIndex2 = this.txtCnc.GetLineFromCharIndex(charIndexFromPosition2);
-            int num = lineFromCharIndex2 - lineFromCharIndex + 1;
-            return num;
+            return lineFromCharIndex2 - lineFromCharIndex + 1;
         }
 
         private void cmdOk_Click(object sender, EventArgs e)
         {
             this.pnlMsg.Visible = false;
-            bool flag = this.lblMsgTitle.Text == "DNC is not active";
-            if (flag)
+            if (this.lblMsgTitle.Text == "DNC is not active")
             {
                 this.cmdLoad_Click(null, null);
             }
@@ -1188,23 +1097,19 @@ namespace easyDnc5
             this.prop10ReceiveTimer.Enabled = false;
             this.pnl10sec.Visible = false;
             this.lblCounter.Text = string.Empty;
-            bool flag = this.TxState == 99;
-            if (!flag)
+            if (this.TxState != 99)
             {
-                int txState = this.TxState;
-                switch (txState)
+                switch (this.TxState)
                 {
                     case 1:
                         {
-                            bool @checked = this.chkPauseCont.Checked;
-                            if (@checked)
+                            if (this.chkPauseCont.Checked)
                             {
                                 this.TheTimer.Enabled = true;
                             }
                             else
                             {
-                                bool flag2 = this.overrideInterval > 0;
-                                if (flag2)
+                                if (this.overrideInterval > 0)
                                 {
                                     this.overrideInterval = 0;
                                     this.TheTimer.Interval = this.settings.getLineDelay() + 1;
@@ -1218,8 +1123,7 @@ namespace easyDnc5
                         this.SendTrailer();
                         this.prgProgress.Value = this.prgProgress.Maximum;
                         this.txtPct.Text = "100%";
-                        bool flag3 = this.Timer2.Interval < 999999;
-                        if (flag3)
+                        if (this.Timer2.Interval < 999999)
                         {
                             this.Timer2.Enabled = true;
                         }
@@ -1290,8 +1194,7 @@ namespace easyDnc5
 
         private void FinishTransfer()
         {
-            bool flag = !AppState.nj;
-            if (flag)
+            if (!AppState.nj)
             {
                 this.cmdOpenx.Visible = true;
             }
@@ -1302,14 +1205,12 @@ namespace easyDnc5
             this.txtCnc.ScrollBars = RichTextBoxScrollBars.Both;
             this.prop10ReceiveTimer.Enabled = false;
             this.cmbFPath.Enabled = true;
-            bool flag2 = this.currentLine >= this.txtCnc.Lines.Length;
-            if (flag2)
+            if (this.currentLine >= this.txtCnc.Lines.Length)
             {
                 this.prgProgress.Value = this.prgProgress.Maximum;
                 this.txtPct.Text = "100%";
             }
-            bool flag3 = this.autoFileName != string.Empty;
-            if (flag3)
+            if (this.autoFileName != string.Empty)
             {
                 try
                 {
@@ -1323,8 +1224,7 @@ namespace easyDnc5
             }
             else
             {
-                bool flag4 = this.settings.getRepeatOption() == "+ DNR" && this.TxState != 5;
-                if (flag4)
+                if (this.settings.getRepeatOption() == "+ DNR" && this.TxState != 5)
                 {
                     this.Label8.Text = "Reload program";
                     this.cmdAbort_Click(null, null);
@@ -1336,11 +1236,9 @@ namespace easyDnc5
         private void cmdZero_Click(object sender, EventArgs e)
         {
             this.TxState = 5;
-            bool busy = this.BackgroundWorker1.IsBusy;
-            if (busy)
+            if (this.BackgroundWorker1.IsBusy)
             {
-                bool flag = this.settings.getBaudRate() == 0;
-                if (!flag)
+                if (this.settings.getBaudRate() != 0)
                 {
                     this.port.DiscardOutBuffer();
                 }
@@ -1355,8 +1253,7 @@ namespace easyDnc5
 
         private void chkPauseCont_CheckedChanged(object sender, EventArgs e)
         {
-            bool @checked = this.chkPauseCont.Checked;
-            if (@checked)
+            if (this.chkPauseCont.Checked)
             {
                 this.chkPauseCont.Text = "&Continue";
             }
@@ -1364,7 +1261,7 @@ namespace easyDnc5
             {
                 this.chkPauseCont.Text = "Pause";
             }
-            this.linesPerPercent = (double)this.txtCnc.Lines.Length / 100.0;
+            this.linesPerPercent = this.txtCnc.Lines.Length / 100.0;
         }
 
         private void cmdNo_Click(object sender, EventArgs e)
@@ -1376,12 +1273,10 @@ namespace easyDnc5
         {
             byte[] bytes = Encoding.GetEncoding(850).GetBytes((string)e.Argument);
             this.bytesSent = bytes.Length;
-            bool flag = this.settings.getBaudRate() == 0;
-            if (flag)
+            if (this.settings.getBaudRate() == 0)
             {
                 this.sock.send(bytes);
-                bool flag2 = this.settings.getNulOption() == "+ DNR";
-                if (flag2)
+                if (this.settings.getNulOption() == "+ DNR")
                 {
                     this.sock.send(new byte[1]);
                 }
@@ -1391,8 +1286,7 @@ namespace easyDnc5
                 try
                 {
                     this.port.Write(bytes, 0, bytes.Length);
-                    bool flag3 = this.settings.getNulOption() == "+ DNR";
-                    if (flag3)
+                    if (this.settings.getNulOption() == "+ DNR")
                     {
                         this.port.Write(new byte[1], 0, 1);
                     }
@@ -1416,28 +1310,24 @@ namespace easyDnc5
                 this.TxState = 5;
                 ((ItemWindow)this.ParentForm).writeLog("*** " + e.Error.Message, true);
             }
-            bool flag = this.cmbOpts.SelectedIndex == 2;
-            if (flag)
+            if (this.cmbOpts.SelectedIndex == 2)
             {
                 this.chkPauseCont.Checked = true;
             }
-            bool flag2 = this.settings.getBaudRate() == 0;
-            if (flag2)
+            if (this.settings.getBaudRate() == 0)
             {
-                double num = (double)this.bytesSent * 10.0 / (double)this.settings.getDataBits() * 1000.0;
-                this.TheTimer.Interval = this.settings.getLineDelay() + (int)num + 1;
+                double transferMs = this.bytesSent * 10.0 / this.settings.getDataBits() * 1000.0;
+                this.TheTimer.Interval = this.settings.getLineDelay() + (int)transferMs + 1;
             }
             else
             {
                 this.TheTimer.Interval = this.settings.getLineDelay() + 1;
             }
-            bool flag3 = this.overrideInterval > 0;
-            if (flag3)
+            if (this.overrideInterval > 0)
             {
                 this.TheTimer.Interval = this.overrideInterval;
             }
-            bool flag4 = this.TheTimer.Interval < 5;
-            if (flag4)
+            if (this.TheTimer.Interval < 5)
             {
                 Application.DoEvents();
                 this.TheTimer_Tick(null, null);
@@ -1482,18 +1372,14 @@ namespace easyDnc5
 
         private string GetSelectedPath()
         {
-            string text = string.Empty;
-            int num = this.cmbFPath.Text.StartsWith("[") ? this.cmbFPath.Text.IndexOf(']') : this.cmbFPath.Text.IndexOf('[', Math.Max(0, this.cmbFPath.Text.IndexOf("\"  [")));
-            text = this.cmbFPath.Text.Substring(num + 1).Trim();
-            string result = text;
-            return result;
+            int mark = this.cmbFPath.Text.StartsWith("[") ? this.cmbFPath.Text.IndexOf(']') : this.cmbFPath.Text.IndexOf('[', Math.Max(0, this.cmbFPath.Text.IndexOf("\"  [")));
+            return this.cmbFPath.Text.Substring(mark + 1).Trim();
         }
 
         private void prop10sec_Tick(object sender, EventArgs e)
         {
             this.countdown--;
-            bool flag = this.countdown > 0;
-            if (flag)
+            if (this.countdown > 0)
             {
                 this.lblCounter.Text = this.countdown + string.Empty;
             }
@@ -1501,8 +1387,7 @@ namespace easyDnc5
             {
                 this.pnl10sec.Visible = false;
                 this.prop10sec.Enabled = false;
-                bool flag2 = this.txtCnc.Text != string.Empty;
-                if (flag2)
+                if (this.txtCnc.Text != string.Empty)
                 {
                     this.cmdAbort_Click(null, null);
                 }
@@ -1531,11 +1416,9 @@ namespace easyDnc5
 
         public void processRxData(string s)
         {
-            bool flag = s.IndexOf('\u0011') > -1;
-            if (flag)
+            if (s.IndexOf('\u0011') > -1)
             {
-                bool isOpen = this.port.IsOpen;
-                if (isOpen)
+                if (this.port.IsOpen)
                 {
                     this.port.Handshake = Handshake.XOnXOff;
                 }
@@ -1618,8 +1501,7 @@ namespace easyDnc5
 
         private void cmdDown_Click(object sender, EventArgs e)
         {
-            bool flag = !this.settings.busy;
-            if (flag)
+            if (!this.settings.busy)
             {
                 this.txtCnc.Text = string.Empty;
             }
@@ -1638,8 +1520,7 @@ namespace easyDnc5
         private void DelayTimer_Tick(object sender, EventArgs e)
         {
             this.DelayTimer.Enabled = false;
-            bool flag = this.txtCnc.Text.Trim() == string.Empty;
-            if (flag)
+            if (this.txtCnc.Text.Trim() == string.Empty)
             {
                 this.cmdLoad_Click(null, null);
             }
