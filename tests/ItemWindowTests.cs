@@ -35,11 +35,11 @@ public class ItemWindowTests
         ItemWindow window = Ui.OpenWindow(form, "startButton");
         ctlSend view = Ui.View<ctlSend>(window);
         Ui.Until(() => Ui.Get<RichTextBox>(view, "txtCnc").Text != string.Empty);
-        Ui.Click(view, "cmdAbort");
+        Ui.Click(view, "cmdSend");
         started();
         Ui.Until(() => !AppState.machines[0].busy);
         Ui.Pump(300);
-        Ui.Click(view, "cmdOpenx");
+        Ui.Click(view, "cmdClose");
         Assert.False(window.Visible);
         form.Close();
         return machine.Received;

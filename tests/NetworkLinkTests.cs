@@ -41,7 +41,7 @@ public class NetworkLinkTests
             ItemWindow window = Ui.OpenWindow(form, "startButton");
             ctlSend send = Ui.View<ctlSend>(window);
             Ui.Until(() => Ui.Get<RichTextBox>(send, "txtCnc").Text != string.Empty);
-            Ui.Click(send, "cmdAbort");
+            Ui.Click(send, "cmdSend");
             Ui.Until(() => !AppState.machines[0].busy);
             Ui.Until(() => machine.Received.EndsWith("%\r\n"));
             Assert.Equal("%\r\n" + program + "%\r\n", machine.Received);
@@ -65,7 +65,7 @@ public class NetworkLinkTests
             ItemWindow window = Ui.OpenWindow(form, "startButton");
             ctlSend send = Ui.View<ctlSend>(window);
             Ui.Until(() => Ui.Get<RichTextBox>(send, "txtCnc").Text != string.Empty);
-            Ui.Click(send, "cmdAbort");
+            Ui.Click(send, "cmdSend");
             Ui.Pump(300);
             Assert.Contains(answer.Texts, text => text.Contains("Cannot connect"));
             Assert.Contains("Cannot connect", window.getLogText());

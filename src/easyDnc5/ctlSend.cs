@@ -22,16 +22,16 @@ namespace easyDnc5
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.cmdAbort = new Button();
+            this.cmdSend = new Button();
             this.chkPauseCont = new CheckBox();
             this.cmbOpts = new ComboBox();
-            this.cmdZero = new Button();
+            this.cmdStop = new Button();
             this.txtPct = new TextBox();
             this.prgProgress = new ProgressBar();
             this.txtCnc = new RichTextBox();
             this.Con_Txt_Fl = new ContextMenuStrip(this.components);
+            this.CutToolStripMenuItem = new ToolStripMenuItem();
             this.CopyToolStripMenuItem = new ToolStripMenuItem();
-            this.CopyToolStripMenuItem1 = new ToolStripMenuItem();
             this.PasteToolStripMenuItem = new ToolStripMenuItem();
             this.ToolStripSeparator5 = new ToolStripSeparator();
             this.DeleteToolStripMenuItem = new ToolStripMenuItem();
@@ -43,17 +43,17 @@ namespace easyDnc5
             this.cmdNo = new Button();
             this.txtMessage = new Label();
             this.cmdOk = new Button();
-            this.TheTimer = new Timer(this.components);
+            this.lineTimer = new Timer(this.components);
             this.BackgroundWorker1 = new BackgroundWorker();
             this.pnlCnt = new Panel();
             this.cmbFPath = new ComboBox();
-            this.prop10sec = new Timer(this.components);
-            this.pnl10sec = new Panel();
-            this.Label8 = new Label();
+            this.countdownTimer = new Timer(this.components);
+            this.pnlCountdown = new Panel();
+            this.lblCountdownTitle = new Label();
             this.PictureBox1 = new PictureBox();
             this.lblCounter = new Label();
-            this.Timer2 = new Timer(this.components);
-            this.prop10ReceiveTimer = new Timer(this.components);
+            this.autoStopTimer = new Timer(this.components);
+            this.receivingNoticeTimer = new Timer(this.components);
             this.pnlXon = new Panel();
             this.PictureBox7 = new PictureBox();
             this.CmdStart = new Button();
@@ -63,7 +63,7 @@ namespace easyDnc5
             this.lblOpen = new Label();
             this.PictureBox5 = new PictureBox();
             this.txtParams = new Label();
-            this.cmdOpenx = new Button();
+            this.cmdClose = new Button();
             this.cmdSave = new Button();
             this.cmdClear = new Button();
             this.cmdLoad = new Button();
@@ -73,22 +73,22 @@ namespace easyDnc5
             this.pnlMsg.SuspendLayout();
             this.pnlMsgWork.SuspendLayout();
             this.pnlCnt.SuspendLayout();
-            this.pnl10sec.SuspendLayout();
+            this.pnlCountdown.SuspendLayout();
             ((ISupportInitialize)this.PictureBox1).BeginInit();
             this.pnlXon.SuspendLayout();
             ((ISupportInitialize)this.PictureBox7).BeginInit();
             this.pnlLeft.SuspendLayout();
             ((ISupportInitialize)this.PictureBox5).BeginInit();
             base.SuspendLayout();
-            this.cmdAbort.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
-            this.cmdAbort.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.cmdAbort.Location = new Point(3, 303);
-            this.cmdAbort.Name = "cmdAbort";
-            this.cmdAbort.Size = new Size(109, 31);
-            this.cmdAbort.TabIndex = 19;
-            this.cmdAbort.Text = "S&top";
-            this.cmdAbort.UseVisualStyleBackColor = true;
-            this.cmdAbort.Click += new EventHandler(this.cmdAbort_Click);
+            this.cmdSend.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.cmdSend.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdSend.Location = new Point(3, 303);
+            this.cmdSend.Name = "cmdSend";
+            this.cmdSend.Size = new Size(109, 31);
+            this.cmdSend.TabIndex = 19;
+            this.cmdSend.Text = "S&top";
+            this.cmdSend.UseVisualStyleBackColor = true;
+            this.cmdSend.Click += new EventHandler(this.cmdSend_Click);
             this.chkPauseCont.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
             this.chkPauseCont.Appearance = Appearance.Button;
             this.chkPauseCont.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -113,18 +113,18 @@ namespace easyDnc5
             this.cmbOpts.Name = "cmbOpts";
             this.cmbOpts.Size = new Size(149, 21);
             this.cmbOpts.TabIndex = 23;
-            this.cmdZero.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
-            this.cmdZero.BackColor = Color.Red;
-            this.cmdZero.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.cmdZero.ForeColor = Color.White;
-            this.cmdZero.Location = new Point(57, 285);
-            this.cmdZero.Name = "cmdZero";
-            this.cmdZero.Size = new Size(55, 31);
-            this.cmdZero.TabIndex = 20;
-            this.cmdZero.Text = "Stop";
-            this.cmdZero.UseVisualStyleBackColor = false;
-            this.cmdZero.Visible = false;
-            this.cmdZero.Click += new EventHandler(this.cmdZero_Click);
+            this.cmdStop.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.cmdStop.BackColor = Color.Red;
+            this.cmdStop.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdStop.ForeColor = Color.White;
+            this.cmdStop.Location = new Point(57, 285);
+            this.cmdStop.Name = "cmdStop";
+            this.cmdStop.Size = new Size(55, 31);
+            this.cmdStop.TabIndex = 20;
+            this.cmdStop.Text = "Stop";
+            this.cmdStop.UseVisualStyleBackColor = false;
+            this.cmdStop.Visible = false;
+            this.cmdStop.Click += new EventHandler(this.cmdStop_Click);
             this.txtPct.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
             this.txtPct.Location = new Point(445, 3);
             this.txtPct.Name = "txtPct";
@@ -151,8 +151,8 @@ namespace easyDnc5
             this.txtCnc.WordWrap = false;
             this.Con_Txt_Fl.Items.AddRange(new ToolStripItem[]
             {
+                this.CutToolStripMenuItem,
                 this.CopyToolStripMenuItem,
-                this.CopyToolStripMenuItem1,
                 this.PasteToolStripMenuItem,
                 this.ToolStripSeparator5,
                 this.DeleteToolStripMenuItem,
@@ -161,14 +161,14 @@ namespace easyDnc5
             });
             this.Con_Txt_Fl.Name = "Con_Txt_Fl";
             this.Con_Txt_Fl.Size = new Size(123, 126);
+            this.CutToolStripMenuItem.Name = "CutToolStripMenuItem";
+            this.CutToolStripMenuItem.Size = new Size(122, 22);
+            this.CutToolStripMenuItem.Text = "Cut";
+            this.CutToolStripMenuItem.Click += new EventHandler(this.Cut_Click);
             this.CopyToolStripMenuItem.Name = "CopyToolStripMenuItem";
             this.CopyToolStripMenuItem.Size = new Size(122, 22);
-            this.CopyToolStripMenuItem.Text = "Cut";
-            this.CopyToolStripMenuItem.Click += new EventHandler(this.Cut_Click);
-            this.CopyToolStripMenuItem1.Name = "CopyToolStripMenuItem1";
-            this.CopyToolStripMenuItem1.Size = new Size(122, 22);
-            this.CopyToolStripMenuItem1.Text = "Copy";
-            this.CopyToolStripMenuItem1.Click += new EventHandler(this.Copy_Click);
+            this.CopyToolStripMenuItem.Text = "Copy";
+            this.CopyToolStripMenuItem.Click += new EventHandler(this.Copy_Click);
             this.PasteToolStripMenuItem.Name = "PasteToolStripMenuItem";
             this.PasteToolStripMenuItem.Size = new Size(122, 22);
             this.PasteToolStripMenuItem.Text = "Paste";
@@ -228,8 +228,8 @@ namespace easyDnc5
             this.cmdOk.Text = "Ok";
             this.cmdOk.UseVisualStyleBackColor = true;
             this.cmdOk.Click += new EventHandler(this.cmdOk_Click);
-            this.TheTimer.Interval = 1000;
-            this.TheTimer.Tick += new EventHandler(this.TheTimer_Tick);
+            this.lineTimer.Interval = 1000;
+            this.lineTimer.Tick += new EventHandler(this.lineTimer_Tick);
             this.BackgroundWorker1.DoWork += new DoWorkEventHandler(this.BackgroundWorker1_DoWork);
             this.BackgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BackgroundWorker1_RunWorkerCompleted);
             this.pnlCnt.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
@@ -250,25 +250,25 @@ namespace easyDnc5
             this.cmbFPath.SelectionChangeCommitted += new EventHandler(this.cmbFPath_SelectionChangeCommitted);
             this.cmbFPath.SizeChanged += new EventHandler(this.cmbFPath_SizeChanged);
             this.cmbFPath.KeyPress += new KeyPressEventHandler(this.cmbFPath_KeyPress);
-            this.prop10sec.Interval = 1000;
-            this.prop10sec.Tick += new EventHandler(this.prop10sec_Tick);
-            this.pnl10sec.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
-            this.pnl10sec.BackColor = Color.White;
-            this.pnl10sec.Controls.Add(this.Label8);
-            this.pnl10sec.Controls.Add(this.PictureBox1);
-            this.pnl10sec.Controls.Add(this.lblCounter);
-            this.pnl10sec.Location = new Point(69, 273);
-            this.pnl10sec.Name = "pnl10sec";
-            this.pnl10sec.Size = new Size(113, 61);
-            this.pnl10sec.TabIndex = 47;
-            this.pnl10sec.Visible = false;
-            this.Label8.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
-            this.Label8.Location = new Point(1, 0);
-            this.Label8.Name = "label8";
-            this.Label8.Size = new Size(111, 29);
-            this.Label8.TabIndex = 31;
-            this.Label8.Text = "Starting in:";
-            this.Label8.TextAlign = ContentAlignment.MiddleCenter;
+            this.countdownTimer.Interval = 1000;
+            this.countdownTimer.Tick += new EventHandler(this.countdownTimer_Tick);
+            this.pnlCountdown.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.pnlCountdown.BackColor = Color.White;
+            this.pnlCountdown.Controls.Add(this.lblCountdownTitle);
+            this.pnlCountdown.Controls.Add(this.PictureBox1);
+            this.pnlCountdown.Controls.Add(this.lblCounter);
+            this.pnlCountdown.Location = new Point(69, 273);
+            this.pnlCountdown.Name = "pnlCountdown";
+            this.pnlCountdown.Size = new Size(113, 61);
+            this.pnlCountdown.TabIndex = 47;
+            this.pnlCountdown.Visible = false;
+            this.lblCountdownTitle.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
+            this.lblCountdownTitle.Location = new Point(1, 0);
+            this.lblCountdownTitle.Name = "lblCountdownTitle";
+            this.lblCountdownTitle.Size = new Size(111, 29);
+            this.lblCountdownTitle.TabIndex = 31;
+            this.lblCountdownTitle.Text = "Starting in:";
+            this.lblCountdownTitle.TextAlign = ContentAlignment.MiddleCenter;
             this.PictureBox1.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
             this.PictureBox1.Image = ImageResources.yp();
             this.PictureBox1.Location = new Point(17, 29);
@@ -286,10 +286,10 @@ namespace easyDnc5
             this.lblCounter.TabIndex = 30;
             this.lblCounter.Text = "10";
             this.lblCounter.TextAlign = ContentAlignment.MiddleCenter;
-            this.Timer2.Interval = 99999999;
-            this.Timer2.Tick += new EventHandler(this.Timer2_Tick);
-            this.prop10ReceiveTimer.Interval = 3000;
-            this.prop10ReceiveTimer.Tick += new EventHandler(this.prop10ReceiveTimer_Tick);
+            this.autoStopTimer.Interval = 99999999;
+            this.autoStopTimer.Tick += new EventHandler(this.autoStopTimer_Tick);
+            this.receivingNoticeTimer.Interval = 3000;
+            this.receivingNoticeTimer.Tick += new EventHandler(this.receivingNoticeTimer_Tick);
             this.pnlXon.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
             this.pnlXon.BackColor = Color.White;
             this.pnlXon.BorderStyle = BorderStyle.FixedSingle;
@@ -366,17 +366,17 @@ namespace easyDnc5
             this.txtParams.Size = new Size(101, 176);
             this.txtParams.TabIndex = 28;
             this.txtParams.Text = "label1";
-            this.cmdOpenx.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-            this.cmdOpenx.BackColor = Color.FromArgb(0, 192, 0);
-            this.cmdOpenx.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.cmdOpenx.ForeColor = Color.White;
-            this.cmdOpenx.Location = new Point(598, 0);
-            this.cmdOpenx.Name = "cmdOpenx";
-            this.cmdOpenx.Size = new Size(45, 23);
-            this.cmdOpenx.TabIndex = 50;
-            this.cmdOpenx.Text = "x";
-            this.cmdOpenx.UseVisualStyleBackColor = false;
-            this.cmdOpenx.Click += new EventHandler(this.cmdOpenx_Click);
+            this.cmdClose.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
+            this.cmdClose.BackColor = Color.FromArgb(0, 192, 0);
+            this.cmdClose.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.cmdClose.ForeColor = Color.White;
+            this.cmdClose.Location = new Point(598, 0);
+            this.cmdClose.Name = "cmdClose";
+            this.cmdClose.Size = new Size(45, 23);
+            this.cmdClose.TabIndex = 50;
+            this.cmdClose.Text = "x";
+            this.cmdClose.UseVisualStyleBackColor = false;
+            this.cmdClose.Click += new EventHandler(this.cmdClose_Click);
             this.cmdSave.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
             this.cmdSave.BackColor = Color.White;
             this.cmdSave.Image = ImageResources.jp();
@@ -420,15 +420,15 @@ namespace easyDnc5
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.Control;
-            base.Controls.Add(this.cmdOpenx);
+            base.Controls.Add(this.cmdClose);
             base.Controls.Add(this.pnlXon);
-            base.Controls.Add(this.pnl10sec);
+            base.Controls.Add(this.pnlCountdown);
             base.Controls.Add(this.cmbFPath);
             base.Controls.Add(this.pnlCnt);
             base.Controls.Add(this.chkPauseCont);
-            base.Controls.Add(this.cmdZero);
+            base.Controls.Add(this.cmdStop);
             base.Controls.Add(this.pnlMsg);
-            base.Controls.Add(this.cmdAbort);
+            base.Controls.Add(this.cmdSend);
             base.Controls.Add(this.cmbOpts);
             base.Controls.Add(this.txtCnc);
             base.Controls.Add(this.pnlLeft);
@@ -446,7 +446,7 @@ namespace easyDnc5
             this.pnlMsgWork.ResumeLayout(false);
             this.pnlCnt.ResumeLayout(false);
             this.pnlCnt.PerformLayout();
-            this.pnl10sec.ResumeLayout(false);
+            this.pnlCountdown.ResumeLayout(false);
             ((ISupportInitialize)this.PictureBox1).EndInit();
             this.pnlXon.ResumeLayout(false);
             ((ISupportInitialize)this.PictureBox7).EndInit();
@@ -488,12 +488,12 @@ namespace easyDnc5
         {
             if (AppState.nj)
             {
-                this.cmdOpenx.Visible = false;
+                this.cmdClose.Visible = false;
             }
             this.cmbOpts.SelectedIndex = 0;
             this.pnlLeft.Height = base.Height;
-            this.cmdZero.Top = this.cmdAbort.Top;
-            this.chkPauseCont.Top = this.cmdAbort.Top;
+            this.cmdStop.Top = this.cmdSend.Top;
+            this.chkPauseCont.Top = this.cmdSend.Top;
             this.txtParams.Text = this.settings.getPortName() + "\r\n";
             this.txtParams.Text += "Baud: " + this.settings.getBaudRate().ToString() + "\r\n";
             if (this.settings.getBaudRate() == 0)
@@ -507,7 +507,7 @@ namespace easyDnc5
                 this.txtParams.Text += this.settings.getDataBits() + "," + this.settings.getParity().Substring(0, 1) + "," + this.settings.getStopBits() + "," + this.settings.getFlowControl() + "\r\n";
                 this.txtParams.Text += AppState.XonXoffItem[this.settings.getXonXoffIndex()];
             }
-            this.TheTimer.Interval = this.settings.getLineDelay() + 1;
+            this.lineTimer.Interval = this.settings.getLineDelay() + 1;
             this.lineEnd = this.settings.getLineEndMode();
             if (this.lineEnd.IndexOf("\\r") >= 0 || this.lineEnd.IndexOf("\\n") >= 0)
             {
@@ -550,11 +550,11 @@ namespace easyDnc5
                 }
                 this.txtCnc.Width += 45;
                 this.pnlCnt.Width += 45;
-                this.cmdAbort.Visible = false;
+                this.cmdSend.Visible = false;
                 this.cmbOpts.Enabled = false;
                 this.cmbFPath.Text = "[" + this.autoFileName + "] " + path;
                 this.cmbFPath.Enabled = false;
-                this.Label8.Text = "Starting in:";
+                this.lblCountdownTitle.Text = "Starting in:";
                 try
                 {
                     this.LoadFile(path);
@@ -577,12 +577,12 @@ namespace easyDnc5
                     {
                         this.txtCnc.Text = string.Empty;
                     }
-                    this.Label8.Text = "Resend the last file";
+                    this.lblCountdownTitle.Text = "Resend the last file";
                 }
                 this.countdown = this.settings.Countdown - this.settings.CountdownSkip;
-                this.prop10sec.Enabled = true;
-                this.pnl10sec.Left = 0;
-                this.pnl10sec.Visible = true;
+                this.countdownTimer.Enabled = true;
+                this.pnlCountdown.Left = 0;
+                this.pnlCountdown.Visible = true;
             }
             else
             {
@@ -591,7 +591,7 @@ namespace easyDnc5
             int autoStopSeconds = AppState.ob(this.settings.AutoStop.Substring(0, 1));
             if (autoStopSeconds > 0)
             {
-                this.Timer2.Interval = autoStopSeconds * 1000;
+                this.autoStopTimer.Interval = autoStopSeconds * 1000;
             }
         }
 
@@ -646,7 +646,7 @@ namespace easyDnc5
 
         private void cmdLoad_Click(object sender, EventArgs e)
         {
-            if (this.cmdZero.Visible)
+            if (this.cmdStop.Visible)
             {
                 return;
             }
@@ -747,11 +747,11 @@ namespace easyDnc5
 
         private void SendText(string s)
         {
-            this.prop10ReceiveTimer.Enabled = true;
+            this.receivingNoticeTimer.Enabled = true;
             this.BackgroundWorker1.RunWorkerAsync(s);
         }
 
-        private void cmdAbort_Click(object sender, EventArgs e)
+        private void cmdSend_Click(object sender, EventArgs e)
         {
             if (this.txtCnc.Lines.Length < 2)
             {
@@ -759,21 +759,21 @@ namespace easyDnc5
             }
             else
             {
-                this.cmdOpenx.Visible = false;
+                this.cmdClose.Visible = false;
                 this.settings.busy = true;
-                this.cmdZero.Visible = true;
+                this.cmdStop.Visible = true;
                 this.chkPauseCont.Visible = true;
                 this.chkPauseCont.Checked = false;
                 this.cmbFPath.Enabled = false;
                 this.SetEditing(false);
                 this.cmdSave.Enabled = false;
-                this.Timer2.Enabled = false;
+                this.autoStopTimer.Enabled = false;
                 if (this.settings.getXonXoffIndex() == 3 && this.autoFileName == string.Empty)
                 {
                     this.pnlXon.Left = 30;
                     this.pnlXon.Visible = true;
                     this.port.Handshake = Handshake.None;
-                    this.prop10ReceiveTimer_Tick(null, null);
+                    this.receivingNoticeTimer_Tick(null, null);
                 }
                 else
                 {
@@ -1091,11 +1091,11 @@ namespace easyDnc5
             this.pnlMsg.Visible = true;
         }
 
-        private void TheTimer_Tick(object sender, EventArgs e)
+        private void lineTimer_Tick(object sender, EventArgs e)
         {
-            this.TheTimer.Enabled = false;
-            this.prop10ReceiveTimer.Enabled = false;
-            this.pnl10sec.Visible = false;
+            this.lineTimer.Enabled = false;
+            this.receivingNoticeTimer.Enabled = false;
+            this.pnlCountdown.Visible = false;
             this.lblCounter.Text = string.Empty;
             if (this.TxState != 99)
             {
@@ -1105,14 +1105,14 @@ namespace easyDnc5
                         {
                             if (this.chkPauseCont.Checked)
                             {
-                                this.TheTimer.Enabled = true;
+                                this.lineTimer.Enabled = true;
                             }
                             else
                             {
                                 if (this.overrideInterval > 0)
                                 {
                                     this.overrideInterval = 0;
-                                    this.TheTimer.Interval = this.settings.getLineDelay() + 1;
+                                    this.lineTimer.Interval = this.settings.getLineDelay() + 1;
                                 }
                                 this.SendNextLine();
                             }
@@ -1123,9 +1123,9 @@ namespace easyDnc5
                         this.SendTrailer();
                         this.prgProgress.Value = this.prgProgress.Maximum;
                         this.txtPct.Text = "100%";
-                        if (this.Timer2.Interval < 999999)
+                        if (this.autoStopTimer.Interval < 999999)
                         {
-                            this.Timer2.Enabled = true;
+                            this.autoStopTimer.Enabled = true;
                         }
                         break;
                     case 4:
@@ -1196,14 +1196,14 @@ namespace easyDnc5
         {
             if (!AppState.nj)
             {
-                this.cmdOpenx.Visible = true;
+                this.cmdClose.Visible = true;
             }
-            this.cmdZero.Visible = false;
+            this.cmdStop.Visible = false;
             this.chkPauseCont.Visible = false;
             this.cmdLoad.Enabled = true;
             this.cmdSave.Enabled = true;
             this.txtCnc.ScrollBars = RichTextBoxScrollBars.Both;
-            this.prop10ReceiveTimer.Enabled = false;
+            this.receivingNoticeTimer.Enabled = false;
             this.cmbFPath.Enabled = true;
             if (this.currentLine >= this.txtCnc.Lines.Length)
             {
@@ -1226,14 +1226,14 @@ namespace easyDnc5
             {
                 if (this.settings.getRepeatOption() == "+ DNR" && this.TxState != 5)
                 {
-                    this.Label8.Text = "Reload program";
-                    this.cmdAbort_Click(null, null);
+                    this.lblCountdownTitle.Text = "Reload program";
+                    this.cmdSend_Click(null, null);
                 }
             }
             this.settings.busy = false;
         }
 
-        private void cmdZero_Click(object sender, EventArgs e)
+        private void cmdStop_Click(object sender, EventArgs e)
         {
             this.TxState = 5;
             if (this.BackgroundWorker1.IsBusy)
@@ -1245,7 +1245,7 @@ namespace easyDnc5
             }
             else
             {
-                this.TheTimer_Tick(null, null);
+                this.lineTimer_Tick(null, null);
             }
             this.pnlCnt.Visible = false;
             this.cmbFPath.Enabled = true;
@@ -1317,24 +1317,24 @@ namespace easyDnc5
             if (this.settings.getBaudRate() == 0)
             {
                 double transferMs = this.bytesSent * 10.0 / this.settings.getDataBits() * 1000.0;
-                this.TheTimer.Interval = this.settings.getLineDelay() + (int)transferMs + 1;
+                this.lineTimer.Interval = this.settings.getLineDelay() + (int)transferMs + 1;
             }
             else
             {
-                this.TheTimer.Interval = this.settings.getLineDelay() + 1;
+                this.lineTimer.Interval = this.settings.getLineDelay() + 1;
             }
             if (this.overrideInterval > 0)
             {
-                this.TheTimer.Interval = this.overrideInterval;
+                this.lineTimer.Interval = this.overrideInterval;
             }
-            if (this.TheTimer.Interval < 5)
+            if (this.lineTimer.Interval < 5)
             {
                 Application.DoEvents();
-                this.TheTimer_Tick(null, null);
+                this.lineTimer_Tick(null, null);
             }
             else
             {
-                this.TheTimer.Start();
+                this.lineTimer.Start();
             }
         }
 
@@ -1376,7 +1376,7 @@ namespace easyDnc5
             return this.cmbFPath.Text.Substring(mark + 1).Trim();
         }
 
-        private void prop10sec_Tick(object sender, EventArgs e)
+        private void countdownTimer_Tick(object sender, EventArgs e)
         {
             this.countdown--;
             if (this.countdown > 0)
@@ -1385,11 +1385,11 @@ namespace easyDnc5
             }
             else
             {
-                this.pnl10sec.Visible = false;
-                this.prop10sec.Enabled = false;
+                this.pnlCountdown.Visible = false;
+                this.countdownTimer.Enabled = false;
                 if (this.txtCnc.Text != string.Empty)
                 {
-                    this.cmdAbort_Click(null, null);
+                    this.cmdSend_Click(null, null);
                 }
                 else
                 {
@@ -1399,19 +1399,19 @@ namespace easyDnc5
             }
         }
 
-        private void Timer2_Tick(object sender, EventArgs e)
+        private void autoStopTimer_Tick(object sender, EventArgs e)
         {
-            this.Timer2.Enabled = false;
-            this.cmdZero_Click(null, null);
+            this.autoStopTimer.Enabled = false;
+            this.cmdStop_Click(null, null);
         }
 
-        private void prop10ReceiveTimer_Tick(object sender, EventArgs e)
+        private void receivingNoticeTimer_Tick(object sender, EventArgs e)
         {
-            this.prop10ReceiveTimer.Enabled = false;
-            this.pnl10sec.Left = 2;
-            this.pnl10sec.Top = this.cmdZero.Top - this.pnl10sec.Height - 10;
-            this.Label8.Text = "Receiving Data...";
-            this.pnl10sec.Visible = true;
+            this.receivingNoticeTimer.Enabled = false;
+            this.pnlCountdown.Left = 2;
+            this.pnlCountdown.Top = this.cmdStop.Top - this.pnlCountdown.Height - 10;
+            this.lblCountdownTitle.Text = "Receiving Data...";
+            this.pnlCountdown.Visible = true;
         }
 
         public void processRxData(string s)
@@ -1507,14 +1507,14 @@ namespace easyDnc5
             }
         }
 
-        private void cmdOpenx_Click(object sender, EventArgs e)
+        private void cmdClose_Click(object sender, EventArgs e)
         {
             AppState.mainForm.CloseChild(this.settings.getIndex());
         }
 
         public void sockSendNextLine()
         {
-            this.TheTimer_Tick(null, null);
+            this.lineTimer_Tick(null, null);
         }
 
         private void DelayTimer_Tick(object sender, EventArgs e)
@@ -1526,13 +1526,13 @@ namespace easyDnc5
             }
         }
 
-        private Button cmdAbort;
+        private Button cmdSend;
 
         private CheckBox chkPauseCont;
 
         private ComboBox cmbOpts;
 
-        private Button cmdZero;
+        private Button cmdStop;
 
         private TextBox txtPct;
 
@@ -1554,7 +1554,7 @@ namespace easyDnc5
 
         private Button cmdOk;
 
-        private Timer TheTimer;
+        private Timer lineTimer;
 
         private Label lblMsgTitle;
 
@@ -1570,25 +1570,25 @@ namespace easyDnc5
 
         private Button cmdSave;
 
-        private Timer prop10sec;
+        private Timer countdownTimer;
 
-        private Panel pnl10sec;
+        private Panel pnlCountdown;
 
         private PictureBox PictureBox1;
 
         private Label lblCounter;
 
-        private Label Label8;
+        private Label lblCountdownTitle;
 
-        private Timer Timer2;
+        private Timer autoStopTimer;
 
-        private Timer prop10ReceiveTimer;
+        private Timer receivingNoticeTimer;
 
         private ContextMenuStrip Con_Txt_Fl;
 
-        private ToolStripMenuItem CopyToolStripMenuItem;
+        private ToolStripMenuItem CutToolStripMenuItem;
 
-        private ToolStripMenuItem CopyToolStripMenuItem1;
+        private ToolStripMenuItem CopyToolStripMenuItem;
 
         private ToolStripMenuItem PasteToolStripMenuItem;
 
@@ -1616,7 +1616,7 @@ namespace easyDnc5
 
         private Label lblOpen;
 
-        private Button cmdOpenx;
+        private Button cmdClose;
 
         private Timer DelayTimer;
 
