@@ -45,12 +45,12 @@ public sealed class MainForm : Form
         InitializeComponent();
         if (AppState.nj)
         {
-            logoPictureBox.Image = (Image)ImageResources.jo();
+            logoPictureBox.Image = ImageResources.jo();
             Text = @"MelreLor v5.0.34";
         }
         else
         {
-            logoPictureBox.Image = (Image)ImageResources.iv();
+            logoPictureBox.Image = ImageResources.iv();
             Text = @"EasyDNC v5.0.34";
         }
     }
@@ -127,8 +127,7 @@ public sealed class MainForm : Form
         scrollUpButton.Enabled = false;
         // Scrolls by the whole 80 px rows that fit in the viewport, 3 px at a time. A 251 px
         // viewport gives 3 rows, so 240 px.
-        double rows = (double)(itemsViewport.Height / 80);
-        int distance = (int)(System.Math.Floor(rows)) * 80;
+        int distance = itemsViewport.Height / 80 * 80;
         for (int step = 1; step < distance; step += 3)
         {
             itemsPanel.Top = itemsPanel.Top + 3;
@@ -145,8 +144,7 @@ public sealed class MainForm : Form
     {
         scrollDownButton.Enabled = false;
         scrollUpButton.Enabled = false;
-        double rows = (double)(itemsViewport.Height / 80);
-        int distance = (int)(System.Math.Floor(rows)) * 80;
+        int distance = itemsViewport.Height / 80 * 80;
         for (int step = 1; step < distance; step += 3)
         {
             itemsPanel.Top = itemsPanel.Top - 3;
@@ -196,8 +194,6 @@ public sealed class MainForm : Form
             itemWindows.Add(new ItemWindow(AppState.machines[index]));
         }
         LayoutItems();
-        ToolStrip toolStrip = new ToolStrip();
-        toolStrip.Items.Add(@"Course");
         if (AppState.nu < 14 || AppState.nt.Length < 5)
         {
             aboutButton_Click(null, null);
@@ -698,7 +694,7 @@ public sealed class MainForm : Form
         // 
         this.closeAllButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
         this.closeAllButton.BackColor = System.Drawing.Color.White;
-        this.closeAllButton.Image = (Image)ImageResources.iu();
+        this.closeAllButton.Image = ImageResources.iu();
         this.closeAllButton.Location = new System.Drawing.Point(3, 177);
         this.closeAllButton.Name = "closeAllButton";
         this.closeAllButton.Size = new System.Drawing.Size(54, 52);
@@ -711,7 +707,7 @@ public sealed class MainForm : Form
         // 
         this.tileHorizontalButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
         this.tileHorizontalButton.BackColor = System.Drawing.Color.White;
-        this.tileHorizontalButton.Image = (Image)ImageResources.jy();
+        this.tileHorizontalButton.Image = ImageResources.jy();
         this.tileHorizontalButton.Location = new System.Drawing.Point(3, 119);
         this.tileHorizontalButton.Name = "tileHorizontalButton";
         this.tileHorizontalButton.Size = new System.Drawing.Size(54, 52);
@@ -724,7 +720,7 @@ public sealed class MainForm : Form
         // 
         this.tileVerticalButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
         this.tileVerticalButton.BackColor = System.Drawing.Color.White;
-        this.tileVerticalButton.Image = (Image)ImageResources.jz();
+        this.tileVerticalButton.Image = ImageResources.jz();
         this.tileVerticalButton.Location = new System.Drawing.Point(3, 61);
         this.tileVerticalButton.Name = "tileVerticalButton";
         this.tileVerticalButton.Size = new System.Drawing.Size(54, 52);
@@ -737,7 +733,7 @@ public sealed class MainForm : Form
         // 
         this.cascadeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
         this.cascadeButton.BackColor = System.Drawing.Color.White;
-        this.cascadeButton.Image = (Image)ImageResources.jx();
+        this.cascadeButton.Image = ImageResources.jx();
         this.cascadeButton.Location = new System.Drawing.Point(3, 3);
         this.cascadeButton.Name = "cascadeButton";
         this.cascadeButton.Size = new System.Drawing.Size(54, 52);
@@ -790,7 +786,7 @@ public sealed class MainForm : Form
         this.addItemButton.Cursor = System.Windows.Forms.Cursors.Default;
         this.addItemButton.FlatAppearance.BorderColor = System.Drawing.Color.White;
         this.addItemButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.addItemButton.Image = (Image)ImageResources.iz();
+        this.addItemButton.Image = ImageResources.iz();
         this.addItemButton.Location = new System.Drawing.Point(2, 34);
         this.addItemButton.Margin = new System.Windows.Forms.Padding(0);
         this.addItemButton.Name = "addItemButton";
@@ -833,7 +829,7 @@ public sealed class MainForm : Form
         // itemMenuButton
         // 
         this.itemMenuButton.BackColor = System.Drawing.Color.White;
-        this.itemMenuButton.Image = (Image)ImageResources.jr();
+        this.itemMenuButton.Image = ImageResources.jr();
         this.itemMenuButton.Location = new System.Drawing.Point(40, 3);
         this.itemMenuButton.Name = "itemMenuButton";
         this.itemMenuButton.Size = new System.Drawing.Size(32, 32);
@@ -868,7 +864,7 @@ public sealed class MainForm : Form
         // stopButton
         // 
         this.stopButton.BackColor = System.Drawing.Color.White;
-        this.stopButton.Image = (Image)ImageResources.jj();
+        this.stopButton.Image = ImageResources.jj();
         this.stopButton.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
         this.stopButton.Location = new System.Drawing.Point(6, 111);
         this.stopButton.Name = "stopButton";
@@ -883,7 +879,7 @@ public sealed class MainForm : Form
         // 
         this.closeActionButton.BackColor = System.Drawing.Color.White;
         this.closeActionButton.ForeColor = System.Drawing.Color.White;
-        this.closeActionButton.Image = (Image)ImageResources.ir();
+        this.closeActionButton.Image = ImageResources.ir();
         this.closeActionButton.Location = new System.Drawing.Point(6, 3);
         this.closeActionButton.Name = "closeActionButton";
         this.closeActionButton.Size = new System.Drawing.Size(32, 32);
@@ -895,7 +891,7 @@ public sealed class MainForm : Form
         // terminateButton
         // 
         this.terminateButton.BackColor = System.Drawing.Color.White;
-        this.terminateButton.Image = (Image)ImageResources.jl();
+        this.terminateButton.Image = ImageResources.jl();
         this.terminateButton.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
         this.terminateButton.Location = new System.Drawing.Point(6, 187);
         this.terminateButton.Name = "terminateButton";
@@ -909,7 +905,7 @@ public sealed class MainForm : Form
         // startButton
         // 
         this.startButton.BackColor = System.Drawing.Color.White;
-        this.startButton.Image = (Image)ImageResources.jq();
+        this.startButton.Image = ImageResources.jq();
         this.startButton.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
         this.startButton.Location = new System.Drawing.Point(6, 36);
         this.startButton.Name = "startButton";
@@ -1017,7 +1013,7 @@ public sealed class MainForm : Form
         // logoPictureBox
         // 
         this.logoPictureBox.BackColor = System.Drawing.Color.White;
-        this.logoPictureBox.Image = (Image)ImageResources.jo();
+        this.logoPictureBox.Image = ImageResources.jo();
         this.logoPictureBox.Location = new System.Drawing.Point(-3, 35);
         this.logoPictureBox.Name = "logoPictureBox";
         this.logoPictureBox.Size = new System.Drawing.Size(100, 97);
