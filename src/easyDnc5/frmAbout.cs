@@ -34,14 +34,7 @@ namespace easyDnc5
       {
          InitializeComponent();
          lblProductName.Text = AppState.nr;
-         System.Windows.Forms.Label versionLabel = lblVersion;
-         object[] versionParts = new object[5];
-         versionParts[0] = AppState.version().Major;
-         versionParts[1] = crxData.GetString(-1636940123);
-         versionParts[2] = AppState.version().Minor;
-         versionParts[3] = crxData.GetString(-1636940123);
-         versionParts[4] = AppState.version().Build;
-         versionLabel.Text = string.Concat(versionParts);
+         lblVersion.Text = string.Concat(AppState.version().Major, crxData.GetString(-1636940123), AppState.version().Minor, crxData.GetString(-1636940123), AppState.version().Build);
          // The suffix depends only on the major version of the running CLR.
          if (System.Environment.Version.Major == 4)
          {
